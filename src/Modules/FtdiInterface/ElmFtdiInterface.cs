@@ -1,0 +1,10 @@
+using FTD2XX_NET;
+using log4net;
+
+namespace Modules.FtdiInterface
+{
+    /// <summary>
+    /// Receives the incoming data as a string on each notification.
+    /// </summary>
+    public delegate void ElmRxNotificationDelegate(string data);
+}
