@@ -8,7 +8,7 @@ using System.Threading;
 using System.Windows.Threading;
 
 
-namespace Models.ObdInterface
+namespace PriraVex.Models.ObdInterface
 {
     /// <summary>
     /// Wraps one USB diagnostic adapter: opens it, sends framed commands, forwards replies to a

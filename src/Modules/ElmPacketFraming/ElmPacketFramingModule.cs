@@ -251,9 +251,8 @@ namespace Modules.ElmPacketFraming
                                         return false;
                                     }
                                     double x2f = (double)x2 / 100.0;
-                                    // 256 * x1 / 100 is integer division; e.g. x1=0x01, x2=0xF4
-                                    // gives 2 + 2.44 = 4.44, not the exact 5.00.
-                                    double mafVal = (256 * x1 / 100) + x2f;
+                                    // (256 * A + B) / 100 g/s; e.g. x1=0x01, x2=0xF4 gives 5.00.
+                                    double mafVal = (256 * x1 / 100.0) + x2f;
                                     log.Info("ElmPacketFraming: " + mafVal.ToString());
 
                                     CommandResponceStruct mafResponce = new CommandResponceStruct();

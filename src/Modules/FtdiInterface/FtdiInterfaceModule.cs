@@ -7,8 +7,6 @@ using System.Threading;
 
 namespace Modules.FtdiInterface
 {
-    public delegate void RxNotificationDelegate(string rxData);
-
     public class FtdiInterfaceModule
     {
         private Thread RxDataThread;

@@ -43,7 +43,7 @@ namespace PriraVex_Application.Models
             applicationDirectoryPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             // Firmware files and the programmer executable are expected in an AppData folder
             // beside the running assembly.
-            applicationDirectoryPath += @"\AppData\";
+            applicationDirectoryPath = Path.Combine(applicationDirectoryPath, "AppData") + Path.DirectorySeparatorChar;
         }
 
         /// <summary>
