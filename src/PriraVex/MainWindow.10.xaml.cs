@@ -357,7 +357,7 @@ namespace PriraVex
                     // CFM leaves the captions, units, scale and ticks all unchanged.
                     switch (airflowVolumeUnits)
                     {
-                        case VolumeUnits.m3_min:
+                        case VolumeUnits.m3min:
                             graphADescriptionTop = "Airflow";
                             graphADescriptionBottom = "Volume";
                             graphAUnits = "m3/min";

@@ -1,8 +1,5 @@
 using Microsoft.Win32;
-using Microsoft.Expression.Controls;
-using RealTimeGraphX;
 using RealTimeGraphX.DataPoints;
-using RealTimeGraphX.Renderers;
 using RealTimeGraphX.WPF;
 using System;
 using System.Diagnostics;
@@ -18,19 +15,16 @@ using System.Windows.Interop;
 using System.Windows.Controls.Primitives;
 using FTD2XX_NET;
 using CsvHelper;
-using Microsoft.Expression.Drawing.Core;
 using IOPath = System.IO.Path;
 using Path = System.Windows.Shapes.Path;
 using System.Security.Cryptography;
 using System.Runtime.CompilerServices;
 using static FTD2XX_NET.FTDI;
-using System.Drawing;
 using Brushes = System.Windows.Media.Brushes;
 using Brush = System.Windows.Media.Brush;
 using Point = System.Windows.Point;
 using Rectangle = System.Windows.Shapes.Rectangle;
 using Ellipse = System.Windows.Shapes.Ellipse;
-using System.Windows.Forms;
 using static System.Net.WebRequestMethods;
 using System.Reflection.Emit;
 using static System.Net.Mime.MediaTypeNames;
@@ -364,7 +358,7 @@ namespace PriraVex
                     // unit leaves the previous sensor's descriptions in place.
                     switch (airflowVolumeUnits)
                     {
-                        case VolumeUnits.M3Mi:
+                        case VolumeUnits.m3min:
                             graphCDescriptionTop = "Airflow";
                             graphCDescriptionBottom = "Volume";
                             graphCUnits = "m3/min";

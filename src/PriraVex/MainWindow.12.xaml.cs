@@ -1,7 +1,5 @@
 using PriraVex_Application.Properties;
 using Microsoft.Win32;
-using OBD;
-using RealTimeGraphX.Model.DataSeries;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -350,7 +348,7 @@ namespace PriraVex
                     // captions.
                     switch (airflowVolumeUnits)
                     {
-                        case VolumeUnits.m3_min:
+                        case VolumeUnits.m3min:
                             {
                                 graphDDescriptionTop = "Airflow";
                                 graphDDescriptionBottom = "Volume";

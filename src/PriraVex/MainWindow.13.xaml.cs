@@ -1,4 +1,3 @@
-using Microsoft.Expression.Shapes;
 using Microsoft.Win32;
 using System;
 using System.Collections.Concurrent;
@@ -19,8 +18,6 @@ using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Windows.Media.Effects;
 using System.Xml.Schema;
-using static PriraVex.Helpers;
-using static PriraVex.UI_Helpers;
 using Application = System.Windows.Application;
 using Brushes = System.Windows.Media.Brushes;
 using Button = System.Windows.Controls.Button;

@@ -23,13 +23,9 @@ using System.Windows.Media.Animation;
 
 using PriraVex;
 
-using PriraVex.Models.FileIo;
-using PriraVex.Managers;
-using PriraVex.Extensions;
-using PriraVex.Controllers;
 using PriraVex_Application;
 using PriraVex.Models.ObdInterface;
-using PriraVex.Helpers;
+using Helpers;
 
 namespace PriraVex
 {

@@ -1,5 +1,4 @@
 using CsvHelper;
-using PriraVex_Application.UserPrompts;
 using FTD2XX_NET;
 using log4net;
 using RealTimeGraphX.WPF;

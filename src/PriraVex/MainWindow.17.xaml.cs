@@ -21,8 +21,6 @@ using System.Windows.Media.Animation;
 using System.Windows.Interop;
 using FTD2XX_NET;
 using Helpers;
-using System.Drawing;
-using System.Windows.Forms;
 using Button = System.Windows.Controls.Button;
 using TextBox = System.Windows.Controls.TextBox;
 using Color = System.Windows.Media.Color;

@@ -2,19 +2,13 @@ using System;
 using System.Windows;
 using log4net;
 using RealTimeGraphX.DataPoints;
-using PriraVex.Classes;
 using CsvHelper;
-using Microsoft.Expression.Drawing.Core;
-using Microsoft.Expression.Shapes;
 using System.ComponentModel;
 using System.Windows.Media;
 using FTD2XX_NET;
 using PriraVex_Application;
 using RealTimeGraphX.DataPoints;
 using RealTimeGraphX.WPF;
-using PidMessage = PriraVex.Classes.PidMessage;
-using RealtimePidEvent = PriraVex.Classes.RealtimePidEvent;
-using ConfigurationItemEventArgs = PriraVex.Classes.ConfigurationItemEventArgs;
 using System.Media;
 using System.Windows.Threading;
 
@@ -636,7 +630,7 @@ namespace PriraVex
             }
             switch (airflowVolumeUnits)
             {
-                case VolumeUnits.m3:
+                case VolumeUnits.m3min:
                     unitsCm3mIsChecked = true;                    
                     airflowVolumeUnitsString = "m3/min";
                     break;

@@ -1,15 +1,12 @@
 using CsvHelper;
 using CsvHelper.Configuration;
 using PriraVex.Models.ObdInterface;
-using PriraVex.Models.ObdPids;
 using log4net;
 using log4net.Appender;
 using log4net.Core;
 using log4net.Repository.Hierarchy;
-using Microsoft.Expression.Shapes;
 using Microsoft.Win32;
 using RealTimeGraphX.DataPoints;
-using RealTimeGraphX.Renderers;
 using RealTimeGraphX.WPF;
 using System;
 using System.Collections.Generic;
@@ -76,6 +73,29 @@ namespace PriraVex
             graphCThicknessSlider.Value = Properties.Settings.Default.GraphCThickness;
             graphDThicknessSlider.Value = Properties.Settings.Default.GraphDThickness;
 
+        }
+        /// <summary>
+        /// Creates the graph controller with series A to D and a timer that adds the current value
+        /// of each graph selection, put on the 0 to 1000 axis by that graph's slope and intercept.
+        /// </summary>
+        private void InitalizeRealTimeGraphX()
+        {
+            Controller = new WpfGraphController<TimeSpanDataPoint, DoubleDataPoint>();
+            foreach (string seriesName in new[] { "Graph A", "Graph B", "Graph C", "Graph D" })
+            {
+                Controller.DataSeriesCollection.Add(new WpfGraphDataSeries { Name = seriesName });
+            }
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Controller)));
+
+            System.Diagnostics.Stopwatch graphStopwatch = System.Diagnostics.Stopwatch.StartNew();
+            DispatcherTimer graphTimer = new DispatcherTimer();
+            graphTimer.Interval = new TimeSpan(0, 0, 0, 0, 100);
+            graphTimer.Tick += (sender, e) => Controller.PushData(new TimeSpanDataPoint(graphStopwatch.Elapsed),
+                new DoubleDataPoint(GraphAGetCurrentValue(Properties.Settings.Default.GraphASelection) * graphASlope + graphAIntercept),
+                new DoubleDataPoint(GraphBGetCurrentValue(Properties.Settings.Default.GraphBSelection) * graphBSlope + graphBIntercept),
+                new DoubleDataPoint(GraphCGetCurrentValue(Properties.Settings.Default.GraphCSelection) * graphCSlope + graphCIntercept),
+                new DoubleDataPoint(GraphDGetCurrentValue(Properties.Settings.Default.GraphDSelection) * graphDSlope + graphDIntercept));
+            graphTimer.Start();
         }
         private void AuxInitalizeInput()
         {
@@ -383,7 +403,7 @@ namespace PriraVex
             }
             // When the adapter is unplugged, all progress counters and init flags are reset so
             // that reconnecting repeats the full handshake from the beginning.
-            if (this.obdInterface.UsbInterfaceIsPresent() == false)
+            if (obdInterface.UsbInterfaceIsPresent() == false)
             {
                 this.versionStringUpdateCount   = 0;
                 this.hardwareStringUpdateCount  = 0;
@@ -419,7 +439,7 @@ namespace PriraVex
                 // Initialization PIDs are enabled only once the interface reports it is clear to
                 // send. Until then the tick retries on the next interval without marking init as
                 // started.
-                if (this.obdInterface.IsObdInterfaceClearToSend() == false)
+                if (obdInterface.IsObdInterfaceClearToSend() == false)
                 {
                     this.UsbObdInterfaceTimerReset();
                     return;
@@ -442,7 +462,7 @@ namespace PriraVex
                     // An exact string match with the required version is the only path that
                     // completes initialization. Any other version goes down the update branch
                     // below.
-                    if (this.firmwareVersion == this.FirmwareRequiredVersion)
+                    if (this.firmwareVersion == FirmwareRequiredVersion)
                     {
                         // Hardware revision must also have more than five updates. Otherwise
                         // nothing is done here and the check is repeated on the next tick.
@@ -600,7 +620,7 @@ namespace PriraVex
         private bool OpenObdInterface()
         {
             //Attach responce delegate
-            this.obdInterface.AttachedCommandResponceHandeler(new ObdInterfaceModel.commandResponceEvent(this.HandelObdCommandResponce));
+            obdInterface.AttachedCommandResponceHandeler(new ObdInterfaceModel.commandResponceEvent(this.HandelObdCommandResponce));
             if (!obdInterface.OpenObdInterface())
             {
                 return false;
@@ -670,7 +690,7 @@ namespace PriraVex
         {
 
             int sensorReadRate = pidCount;
-            this.pidCount = 0;
+            pidCount = 0;
             
             this.Dispatcher.Invoke(() =>
             {
@@ -685,7 +705,7 @@ namespace PriraVex
                 this.FtdiInterfaceErroCountLabel.Content = Convert.ToString(obdInterface.GetFtdiInterfaceErrorCount());
                 this.obdInterfaceErroCountLabel.Content = Convert.ToString(obdInterface.GetErrorCount());
                 this.PacketFramingErrorCountLabel.Content = Convert.ToString(obdInterface.GetPackerFramingErrorCount());
-                this.buffersizeInt = this.obdInterface.GetFtdiRxBytesAvailable();
+                this.buffersizeInt = obdInterface.GetFtdiRxBytesAvailable();
                 // Converts a byte count to a percentage of 65535. For example, 32768 bytes gives
                 // about 50%. The value is truncated to a uint, so 655 bytes shows as 0%.
                 this.bufferPercentFull = (uint)((1.0 / 655.35) * this.buffersizeInt);

@@ -23,113 +23,7 @@ namespace PriraVex {
         #region Properties
         #region Data Logging Module Settings
         #region Data Logging Properties
-        /// <summary>
-        /// "--" is the placeholder written to the log until a first reading replaces it, so a
-        /// column can hold "--" in its early rows.
-        /// </summary>
-        public string lastAuxValueString { get; set; } = "--";
-        /// <summary>
-        /// Aux line 2 starts as "Not Connected" instead of "--". A log taken before any reading
-        /// shows that text in its column.
-        /// </summary>
-        public string lastAuxLine2ValueString { get; set; } = "Not Connected";
-        public string lastMapAbsolutePressureString { get; set; } = "--";
-        public string lastMapRelitivePressureString { get; set; } = "--";
-        public string lastAirFlowSensorStatusString { get; set; } = "--";
-        public bool airFlowSensorStatusCheckBoxChecked { get; set; } = false;
-        public bool AuxInputCheckBoxChecked { get; set; } = false;
-        public string lastIatVoltsString { get; set; } = "--";
-        public string lastThrottleSwitchStatusString { get; set; } = "--";
-        public string lastThrottleSwitchVoltsString { get; set; } = "--";
-        public bool throttleSwitchVoltsCheckboxChecked { get; set; } = false;
-        public string lastAltimeterVoltsString { get; set; } = "--";
-        public string lastAltimeterStatusString { get; set; } = "--";
-        public string lastAirFlowVolumeString { get; set; } = "--";
-        public string lastAirFlowDensityString { get; set; } = "--";
-        public string lastDmeIgnitionAdvanceString { get; set; } = "--";
-        public string lastKlrIgnitionAdvanceString { get; set; } = "--";
-        public string lastKlrIgnitionRetardString { get; set; } = "--";
-        public string lastKlrKnockDetectedString { get; set; } = "--";
-        public string lastKlrKnockEventCountString { get; set; } = "--";
-        public string lastIcvPercentValueString { get; set; } = "--";
-        public string lastIgnitionPulseWidthMsString { get; set; } = "--";
-        public string lastWbo2AfrString { get; set; } = "--";
-        public string lastWb02LamdaString { get; set; } = "--";
-        public string lastBapString { get; set; } = "--";
-        public string lastFlywheelRpmErrorCountString { get; set; } = "--";
-        public string lastFlywheelMarkErrorCountString { get; set; } = "--";
-        public string lastCodingPlugStatusString { get; set; } = "--";
-        public string lastAcStatusString { get; set; } = "--";
-        public string lastAltimeterCheckboxString { get; set; } = "--";
-        public string lastDmeResetCountString { get; set; } = "--";
-        public string lastdmeProgramSettingString { get; set; } = "--";
-        public string lastFuelPumpStatusString { get; set; } = "--";
-        public string lastFqsSettingString { get; set; } = "--";
-        public string lastFlywheelPorscheModelString { get; set; } = "--";
-        public string lastFlywheelToothCountString { get; set; } = "--";
-        public string lastAfsAirflowVoltsString { get; set; } = "--";
-        public string lastInjectionPulseWidthMs { get; set; } = "--";
-        public string lastNbo2DigitalStatusString { get; set; } = "--";
-        public string lastIatDegreesString { get; set; } = "--";
-        public string lastNbo2VoltsString { get; set; } = "--";
-        public string lastEctDegreesString { get; set; } = "--";
-        public string lastDmeSupplyVoltageString { get; set; } = "--";
-        public string lastRpmValueString { get; set; } = "--";
-        public bool DmeResetCountCheckBoxChecked { get; set; } = false;
-        public bool AirFlowVolumeCheckBoxChecked { get; set; } = false;
-        public bool AirFlowDensityCheckBoxChecked { get; set; } = false;
-        public bool AirflowVoltsCheckBoxChecked { get; set; } = false;
-        public bool IatAdcVoltsCheckBoxChecked { get; set; } = false;
-        public bool IatTempatureCheckBoxChecked { get; set; } = false;
-        public bool KlrIgnitionAdvanceCheckboxChecked { get; set; } = false;
-        public bool KlrIgnitionKnockEventCountCheckboxChecked { get; set; } = false;
-        public bool KlrIgnitionRetardCheckboxChecked { get; set; } = false;
-        public bool KlrIgnitionKnockCheckboxChecked { get; set; } = false;
-        public bool AltimeterStatusCheckBoxChecked { get; set; } = false;
-        public bool AltimeterVoltsCheckBoxChecked { get; set; } = false;
-        public bool IgnitionAdvanceCheckboxChecked { get; set; } = false;
-        public bool MasterCheckboxChecked { get; set; } = false;
-        public bool AuxInputLine2CheckboxChecked { get; set; } = false;
-        public bool RpmCheckboxChecked { get; set; } = false;
-        public bool afmAirTempVoltsCheckboxChecked { get; set; } = false;
-        public bool DMESupplyVoltageCheckboxChecked { get; set; } = false;
-        public bool AfmIntakeTempVoltsCheckboxChecked { get; set; } = false;
-        public bool MafIntakeTempDegreesCheckboxChecked { get; set; } = false;
-        public bool MafIatAuxVoltsCheckboxChecked { get; set; } = false;
-        public bool IntakeTempDegreesCheckboxChecked { get; set; } = false;
-        public bool CoolantTempVoltsCheckboxChecked { get; set; } = false;
-        public bool coolantTempUnitsCheckboxChecked { get; set; } = false;
-        public bool ThrottleSwitchStateCheckboxChecked { get; set; } = false;
-        public bool icvPercentCheckboxChecked { get; set; } = false;
-        public bool MarkErrorCountCheckboxChecked { get; set; } = false;
-        public bool ReferenceErrorCountCheckboxChecked { get; set; } = false;
-        public bool FlywheelToothCountCheckboxChecked { get; set; } = false;
-        public bool FlywheelPorscheModelCheckBoxChecked { get; set; } = false;
-        public bool nbo2VoltsCheckBoxCecked { get; set; } = false;
-        public bool nbo2DigitalCheckBoxCecked { get; set; } = false;
-        public bool fqsSettingCheckboxChecked { get; set; } = false;
-        public bool bapUnitsCheckBoxChecked { get; set; } = false;
-        public bool mapRelitiveCheckBoxChecked { get; set; } = false;
-        public bool mapAbsoluteCheckBoxChecked { get; set; } = false;
-        public bool wbo2AfrCheckBoxChecked { get; set; } = false;
-        public bool wbo2LambdaCheckBoxChecked { get; set; } = false;
-        public bool IgnitionDwellCheckBoxChecked { get; set; } = false;
-        public bool InjectionPulseWidthCheckBoxChecked { get; set; } = false;
-        public bool FuelPumpStatusCheckBoxChecked { get; set; } = false;
-        public bool Chip24or28PinCheckBoxChecked { get; set; } = false;
-        public bool CodeingPlugCheckBoxChecked { get; set; } = false;
-        public bool AcStatusCheckBoxChecked { get; set; } = false;
         #endregion
-        /// <summary>
-        /// This timer is created anew on each launch. It drives the row rate through
-        /// dataLoggingManualResetEvent.
-        /// </summary>
-        private DispatcherTimer loggingRateDispatcherTimer;
-        /// <summary>
-        /// The logging loop reads this flag only after each wait. Clearing it ends logging after,
-        /// at most, one more row.
-        /// </summary>
-        private bool dataLoggingRecording;
 
         /// <summary>
         /// Return the output value of the sensor chosen in the data logging tab
@@ -476,10 +370,6 @@ namespace PriraVex {
             throttleSwitchVoltsCheckboxChecked = checkBoxState;
         }
 
-        /// <summary>
-        /// Data logging thread synchronization event
-        /// </summary>
-        private static ManualResetEvent dataLoggingManualResetEvent = new ManualResetEvent(false);
 
         /// <summary>
         /// Data logging dispatcher timer thread sync event timer

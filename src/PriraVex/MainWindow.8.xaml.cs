@@ -20,7 +20,6 @@ using System.Linq;
 using System.Windows.Threading;
 using CsvHelper;
 using CsvHelper.Configuration;
-using Microsoft.Expression.Shapes;
 
 namespace PriraVex {
     /// <summary>

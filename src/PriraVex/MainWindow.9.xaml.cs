@@ -5,10 +5,7 @@ using System.Windows.Threading;
 using PriraVex;
 using FTD2XX_NET;
 using System.IO.Ports;
-using RealTimeGraphX;
-using RealTimeGraphX.Renderers;
 using RealTimeGraphX.DataPoints;
-using Microsoft.Expression.Controls;
 using System.Windows.Media.Effects;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
@@ -25,86 +22,6 @@ namespace PriraVex
 
     public partial class MainWindow : Window, System.ComponentModel.INotifyPropertyChanged
     {   
-        bool displayNa = false;
-        uint Rank5vSupplyVolts;
-        public string lastAuxValueString { get; set; }
-        public string lastAuxLine2ValueString { get; set; }
-        public double lastAuxLine2ValueDouble { get; set; }
-        public double lastAuxValueDouble { get; set; }
-        public bool graphingTabItemBool { get; set; }
-
-        public string graphCLastValueString { get; set; }
-        public string graphDLastValueString { get; set; }
-
-        public string lastMapAbsolutePressureString { get; set; }
-        public string lastMapRelitivePressureString { get; set; }
-        public string lastIatVoltsString { get; set; }
-        public string lastThrottleSwitchStatusString { get; set; }
-        public string lastThrottleSwitchVoltsString { get; set; }
-        public double lastThrottleSwitchVoltsDouble { get; set; }
-        public string lastAltimeterVoltsString { get; set; }
-        public string lastAltimeterStatusString { get; set; }
-        public double lastAltimeterVoltsDouble { get; set; }
-        public string lastAirFlowVolumeString { get; set; }
-        public double lastAirFlowVolumeDouble { get; set; }
-        public string lastAirFlowDensityString { get; set; }
-        public double lastAirFlowDensityDouble { get; set; }
-
-        public string lastDmeIgnitionAdvanceString { get; set; }
-        public string lastKlrIgnitionAdvanceString { get; set; }
-        public double lastKlrIgnitionAdvanceDouble { get; set; }
-        public string lastKlrIgnitionRetardString { get; set; }
-        public double lastKlrIgnitionRetardDouble { get; set; }
-        public string lastKlrKnockDetectedString { get; set; }
-        public string lastKlrKnockEventCountString { get; set; }
-        public double lastKlrKnockEventCountDouble { get; set; }
-        public string lastIcvPercentValueString { get; set; }
-
-        public double lastDmeIgnitionAdvanceDouble { get; set; }
-        public double lastIgnitionPulseWidthMsDouble { get; set; }
-        public string lastWbo2AfrString { get; set; }
-        private double lastWb02AfrDouble { get; set; }
-        private double lastWb02LamdaDouble { get; set; }
-        private double lastBarometricPressureDouble { get; set; }
-
-        public string lastFlywheelRpmErrorCountString { get; set; }
-        public double lastFlywheelRpmErrorCountDouble { get; set; }
-        public string lastFlywheelMarkErrorCountString { get; set; }
-        public double lastFlywheelMarkErrorCountDouble { get; set; }
-        public double lastFlywheelMarkIncrementDouble { get; set; }
-        public string lastFlywheelMarkIncrementString { get; set; }
-        public double lastFlywheelRpmIncrementDouble { get; set; }
-        public string lastFlywheelRpmIncrementString { get; set; }
-        public string lastCodingPlugStatusString { get; set; }
-        public string lastAcStatusString { get; set; }
-        public string lastdmeProgramSettingString { get; set; }
-        public string lastFuelPumpStatusString { get; set; }
-        public string lastFqsSettingString { get; set; }
-        public double lastFqsSettingDouble { get; set; }
-        public double lastMapRelitivePressureDouble { get; set; }
-        public double lastMapAbsolutePressureDouble { get; set; }
-        public string lastFlywheelPorscheModelString { get; set; }
-        public string lastFlywheelToothCountString { get; set; }
-        public double lastFlywheelToothCountDouble { get; set; }
-
-        public string lastAfsAirflowVoltsString { get; set; }
-        public double lastAfsAirflowVoltsDouble { get; set; }
-        public string lastNbo2DigitalStatusString { get; set; }
-        public string lastIatDegreesString { get; set; }
-        public double lastIatDegreesCelsiusDouble { get; set; }
-        public double lastIatDegreesFahrenheitDouble { get; set; }
-        public bool unitsFahrenheitIsChecked { get; set; }
-        public double lastAirTempVoltsDouble { get; set; }
-        public string lastEctDegreesString { get; set; }
-        public double lastEctCelsiusDouble { get; set; }
-        public double LastEctFahrenheitDouble { get; set; }
-        public double lastDmeSupplyVoltageDouble { get; set; }
-
-        public string lastRpmValueString { get; set; }
-        public string lastInjPulseValueString { get; set; }
-        public double lastRpmValueDouble { get; set; }
-        public double lastNbo2ValueDouble { get; set; }
-        public double lastInjPulseValueDouble { get; set; }
         /// <summary>
         /// Returns the number that graph C plots for the quantity named by graphSetting, and sets
         /// graphCLastValueString to the text shown beside it. Numeric readings pass through as last

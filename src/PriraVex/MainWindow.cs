@@ -2,7 +2,6 @@ using CsvHelper;
 using PriraVex_Application.Properties;
 using FTD2XX_NET;
 using log4net;
-using Microsoft.Expression.Controls;
 using RealTimeGraphX.WPF;
 using System;
 using System.Collections.Generic;
@@ -606,7 +605,7 @@ namespace PriraVex
                     // Cfm to Cmin multiplier 0.028316846
                     switch (airflowVolumeUnits)
                     {
-                        case VolumeUnits.Cfm:
+                        case VolumeUnits.m3min:
                             // Multiplies by 0.028316846, the number of cubic metres in one cubic
                             // foot. For example, 100 becomes 2.832.
                             numericValue *= 0.028316846f;

@@ -463,17 +463,17 @@ namespace PriraVex
 
         private PressureUnits fuelPressureUnits = PressureUnits.PSI;
 
-        private AltitudeUnits altimeterUnits = AltitudeUnits.Feet;
+        private AltitudeUnits altimeterUnits = AltitudeUnits.feet;
 
-        private VolumeUnits airflowVolumeUnits = VolumeUnits.Cfm;
+        private VolumeUnits airflowVolumeUnits = VolumeUnits.CFM;
 
-        private DensityUnits airflowDensityUnits = DensityUnits.Gs;
+        private DensityUnits airflowDensityUnits = DensityUnits.gs;
 
         /// <summary>
         /// One temperature unit is shared by IAT and ECT. Changing it switches both displays
         /// together.
         /// </summary>
-        private TemperatureUnits iatEctTempatureUnits = TemperatureUnits.Celsius;
+        private TemperatureUnits iatEctTempatureUnits = TemperatureUnits.C;
 
         #region DataLogging
 

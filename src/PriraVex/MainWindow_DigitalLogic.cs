@@ -189,6 +189,225 @@ namespace PriraVex
         }
 
         // ----------------------------
+        // Whole PID sets (rank 0 = not polled)
+        // ----------------------------
+        private void DisableAllPids()
+        {
+            // Every PID the polling loop requests goes to rank 0, so nothing is sent until a set
+            // is enabled again.
+            RankVehicalModel = 0;
+            RankAuxVpwm = 0;
+            RankAuxVolts = 0;
+            RankAltitudeSwitchVolts = 0;
+            RankDmeResetCount = 0;
+            RankVersionString = 0;
+            RankFirmwareCompatibilityRev = 0;
+            RankIsMafEnabled = 0;
+            RankAirFlowVolume = 0;
+            RankAirFlowDensity = 0;
+            RankAirTempVolts = 0;
+            RankIgnitionAdvanceDegrees = 0;
+            RankIcvMs = 0;
+            Rank5vSupplyVolts = 0;
+            RankDmeVoltageVolts = 0;
+            RankIatDegrees = 0;
+            RankCoolantTempCelsius = 0;
+            RankCoolantTempVolts = 0;
+            RankAirFlowVolts = 0;
+            RankNbo2Volts = 0;
+            RankMapVolts = 0;
+            RankFqsVolts = 0;
+            RankWbo2Volts = 0;
+            RankIdelFullLoadVolts = 0;
+            RankBarometricPressureVolts = 0;
+            RankEnginRotationRpm = 0;
+            RankIgnitionPulseWidthMs = 0;
+            RankIjectorPulseWidthMs = 0;
+            RankNbo2Digital = 0;
+            RankFuelPumpStatus = 0;
+            RankChip24or28PinMode = 0;
+            RankAcCompressorStatus = 0;
+            RankCodeingPlugStatus = 0;
+            RankReferenceErrorCount = 0;
+            RankMarkErrorCount = 0;
+            RankFlywheelMarkRpm = 0;
+            RankFlywheelRpmIncrement = 0;
+            RankFlywheelMarkIncrement = 0;
+            RankFlywheelToothCount = 0;
+            RankFlywheelMarkRefPresent = 0;
+        }
+
+        private void EnableInizialtionPids()
+        {
+            // Only the replies the start-up check counts: version (11), hardware revision (12)
+            // and airflow sensor mode (15).
+            RankVersionString = 0x1;
+            RankFirmwareCompatibilityRev = 0x1;
+            RankIsMafEnabled = PriraVex_Application.Properties.Settings.Default.RankIsMafEnabled;
+        }
+
+        private void RestoreAllPidsToDefaults()
+        {
+            // PIDs with a saved rank take it from the settings, as EnableSensor does; the others
+            // go back to their start-up rank of 0x1. The aux, MAP and WBO2 inputs are polled only
+            // when they are selected.
+            RankVersionString = 0x1;
+            RankFirmwareCompatibilityRev = 0x1;
+            RankDmeResetCount = 0x1;
+            RankCoolantTempVolts = 0x1;
+            RankFlywheelMarkRefPresent = 0x1;
+            RankVehicalModel = PriraVex_Application.Properties.Settings.Default.RankVehicalModel;
+            RankIsMafEnabled = PriraVex_Application.Properties.Settings.Default.RankIsMafEnabled;
+            Rank5vSupplyVolts = PriraVex_Application.Properties.Settings.Default.Rank5vSupplyVolts;
+            foreach (string sensorName in new[] {
+                "Ignition Advance", "Altimeter (Volts)", "IAT (Volts)", "IAT Temperature", "Airflow (Volts)",
+                "Airflow (Volume)", "Airflow (Density)", "Engine Coolant Temperature", "Engine RPM",
+                "Flywheel Mark RPM", "Flywheel Mark Error Count", "Flywheel RPM Error Count",
+                "Flywheel Tooth Count", "Flywheel Mark Increment", "Flywheel RPM Increment", "NBO2",
+                "NBO2 Digital", "Injection Pulse Width", "Ignition Dwell", "Idle Control Valve",
+                "DME Supply Voltage", "Throttle Switch (Volts)", "Fuel Quality Switch",
+                "Barometric Air Pressure", "Fuel Pump", "DME Program", "AC Compressor", "Coding Plug"
+            })
+            {
+                EnableSensor(sensorName);
+            }
+            RankAuxVolts = 0;
+            RankAuxVpwm = 0;
+            if (AuxComboBoxSelectedIndex == 1) { EnableSensor("Fuel Pressure"); }
+            if (AuxComboBoxSelectedIndex == 2) { EnableSensor("Ethanol %"); }
+            RankMapVolts = 0;
+            if (mapComboBoxSelectedIndex != 0) { EnableSensor("Manifold Air Pressure"); }
+            RankWbo2Volts = 0;
+            if (wbo2SelectedIndex != 0) { EnableSensor("WBO2 AFR"); }
+        }
+
+        private void DisableAllPidsNotLogging()
+        {
+            // The sensors being logged keep the ranks they have now; every other PID goes to 0.
+            uint[] loggedRanks = new uint[SensorLoggingList.Count];
+            for (int i = 0; i < SensorLoggingList.Count; i++)
+            {
+                loggedRanks[i] = LoggedSensorRank(SensorLoggingList[i].sensorName);
+            }
+            uint auxVolts = RankAuxVolts;
+            uint auxVpwm = RankAuxVpwm;
+            DisableAllPids();
+            for (int i = 0; i < SensorLoggingList.Count; i++)
+            {
+                LoggedSensorRank(SensorLoggingList[i].sensorName) = loggedRanks[i];
+                // Both aux lines come from whichever aux input is selected.
+                if (SensorLoggingList[i].sensorName.StartsWith("AuxInput"))
+                {
+                    RankAuxVolts = auxVolts;
+                    RankAuxVpwm = auxVpwm;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Stands for the rank of a logged sensor that has no rank field of its own (the aux lines).
+        /// </summary>
+        private uint unpolledRank;
+
+        /// <summary>
+        /// The rank field of the PID that a data-logging checkbox logs; the aux lines and unknown
+        /// names give unpolledRank.
+        /// </summary>
+        private ref uint LoggedSensorRank(string checkboxName)
+        {
+            switch (checkboxName)
+            {
+                case "IgnitionAdvanceCheckbox":
+                case "KlrIgnitionAdvanceCheckbox":
+                case "KlrIgnitionRetardCheckbox":
+                case "KlrIgnitionKnockCheckbox":
+                case "KlrIgnitionKnockEventCountCheckbox":
+                    return ref RankIgnitionAdvanceDegrees;
+                case "AltimeterVoltsCheckbox":
+                case "AltimeterStatusCheckbox":
+                    return ref RankAltitudeSwitchVolts;
+                case "DmeResetCountCheckbox":
+                    return ref RankDmeResetCount;
+                case "AirFlowSensorStatusCheckbox":
+                    return ref RankIsMafEnabled;
+                case "fqsSettingCheckbox":
+                    return ref RankFqsVolts;
+                case "AirflowVoltsCheckbox":
+                    return ref RankAirFlowVolts;
+                case "AirFlowVolumeCheckbox":
+                    return ref RankAirFlowVolume;
+                case "AirFlowDensityCheckbox":
+                    return ref RankAirFlowDensity;
+                case "IatAdcVoltsCheckbox":
+                    return ref RankAirTempVolts;
+                case "IatTempatureCheckbox":
+                    return ref RankIatDegrees;
+                case "MapSensorRelitiveCheckBox":
+                case "MapSensorAbsoluteCheckBox":
+                    return ref RankMapVolts;
+                case "bapUnitsCheckBox":
+                    return ref RankBarometricPressureVolts;
+                case "RpmCheckbox":
+                    return ref RankEnginRotationRpm;
+                case "MarkErrorCountCheckbox":
+                    return ref RankMarkErrorCount;
+                case "ReferenceErrorCountCheckbox":
+                    return ref RankReferenceErrorCount;
+                case "FlywheelToothCountCheckbox":
+                case "FlywheelPorscheModelCheckBox":
+                    return ref RankFlywheelToothCount;
+                case "coolantTempUnitsCheckbox":
+                    return ref RankCoolantTempCelsius;
+                case "DMESupplyVoltageCheckbox":
+                    return ref RankDmeVoltageVolts;
+                case "nbo2VoltsCheckBox":
+                    return ref RankNbo2Volts;
+                case "nbo2DigitalCheckBox":
+                    return ref RankNbo2Digital;
+                case "wbo2AfrCheckBox":
+                case "wbo2LambdaCheckBox":
+                    return ref RankWbo2Volts;
+                case "InjectionPulseWidthCheckBox":
+                    return ref RankIjectorPulseWidthMs;
+                case "IgnitionDwellCheckBox":
+                    return ref RankIgnitionPulseWidthMs;
+                case "icvPercentCheckbox":
+                    return ref RankIcvMs;
+                case "ThrottleSwitchVoltsCheckbox":
+                case "ThrottleSwitchStateCheckbox":
+                    return ref RankIdelFullLoadVolts;
+                case "FuelPumpStatusCheckBox":
+                    return ref RankFuelPumpStatus;
+                case "Chip24or28PinCheckBox":
+                    return ref RankChip24or28PinMode;
+                case "AcStatusCheckBox":
+                    return ref RankAcCompressorStatus;
+                case "CodeingPlugStatusCheckbox":
+                    return ref RankCodeingPlugStatus;
+                default:
+                    return ref unpolledRank;
+            }
+        }
+
+        private void EnableGraphingPids()
+        {
+            EnableSensor(PriraVex_Application.Properties.Settings.Default.GraphASelection);
+            EnableSensor(PriraVex_Application.Properties.Settings.Default.GraphBSelection);
+            EnableSensor(PriraVex_Application.Properties.Settings.Default.GraphCSelection);
+            EnableSensor(PriraVex_Application.Properties.Settings.Default.GraphDSelection);
+        }
+
+        private void EnableAllMafCalibrationPids()
+        {
+            // The airflow sensor's own readings and its mode (15).
+            foreach (string sensorName in new[] { "Airflow (Volts)", "Airflow (Volume)", "Airflow (Density)", "IAT (Volts)", "IAT Temperature" })
+            {
+                EnableSensor(sensorName);
+            }
+            RankIsMafEnabled = PriraVex_Application.Properties.Settings.Default.RankIsMafEnabled;
+        }
+
+        // ----------------------------
         // Single getter for Graph A
         // ----------------------------
         private double GraphAGetCurrentValue(string graphSetting)

@@ -326,7 +326,7 @@ namespace PriraVex
                     // unit, the labels, units and ticks are all left from before.
                     switch (airflowVolumeUnits)
                     {
-                        case VolumeUnits.CMM:
+                        case VolumeUnits.m3min:
                             graphBDescriptionTop = "Airflow";
                             graphBDescriptionBottom = "Volume";
                             graphBUnits = "m3/min";

@@ -21,11 +21,6 @@ namespace PriraVex
     public partial class MainWindow : Window, INotifyPropertyChanged, IComponentConnector
     {
         #region Property declarations
-        /// <summary>
-        /// One logger for the whole partial class, named after the declaring type so every
-        /// MainWindow entry shares a single log category.
-        /// </summary>
-        private static ILog log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
 
         /// <summary>
         /// Period, in milliseconds, of the USB interface monitor; at 200 ms the connection state is
@@ -504,10 +499,6 @@ namespace PriraVex
         private string dataLoggingBackgroundRecording = "#FF230B0B";
         private string dataLoggingBackgroundStop = "#FF000000";
 
-        /// <summary>
-        /// The sensors chosen for file logging.
-        /// </summary>
-        private List<LoggedSensor> SensorLoggingList = new List<LoggedSensor>();
 
         /// <summary>
         /// AFM is the assumed airflow sensor until the device reports another.

@@ -11,7 +11,6 @@ using PriraVex_Application;
 using FTD2XX_NET;
 using System.Xml; using System.Xml.Serialization; using System.Net; 
 using RealTimeGraphX.DataPoints;
-using RealTimeGraphX.Renderers;
 using CsvHelper;
 
 namespace PriraVex
