@@ -641,6 +641,7 @@ namespace PriraVex
                 case "22":      UpdateDmeSupplyVoltage(payload);  break;
                 case "34":      UpdateAfsAirTempDegrees(payload);  break;
                 case "35":      UpdateCoolantTempScaled(payload);  break;
+                case "24":      UpdateCoolantTempVolts(payload);  break;
                 
                 case "2C":      UpdateNbo2Volts(payload);  break;
                 case "26":      UpdateManafoldPressureVolts(payload);  break;
@@ -839,31 +840,31 @@ namespace PriraVex
                         RankVehicalModel = PriraVex_Application.Properties.Settings.Default.RankVehicalModel;
 
                         //Show cylinder head temperature gauge in place of coolant gauge
-                        if (CylHeadTempGuageViewbox.Visibility == Visibility.Hidden)
+                        // The Dispatcher is used because responses arrive off the UI thread.
+                        this.Dispatcher.Invoke(() =>
                         {
-                            // The Dispatcher is used because responses arrive off the UI thread.
-                            this.Dispatcher.Invoke(() =>
+                            if (CylHeadTempGuageViewbox.Visibility == Visibility.Hidden)
                             {
                                 CylHeadTempGuageViewbox.Visibility = Visibility.Visible;
                                 CoolantGuageViewbox.Visibility = Visibility.Hidden;
-                            });
-                        }
+                            }
+                        });
                     }
                     // The 911 case returns early so the block below, which restores the coolant
                     // gauge, does not run for it.
                     return;
             }
 
-            // This runs for payloads other than "2". The check tests for the head gauge being
-            // hidden, which is the state in which the coolant gauge is already showing.
-            if (CylHeadTempGuageViewbox.Visibility == Visibility.Hidden)
+            // This runs for payloads other than "2": the coolant gauge comes back in place of the
+            // head gauge.
+            this.Dispatcher.Invoke(() =>
             {
-                this.Dispatcher.Invoke(() =>
+                if (CylHeadTempGuageViewbox.Visibility == Visibility.Visible)
                 {
                     CylHeadTempGuageViewbox.Visibility = Visibility.Hidden;
                     CoolantGuageViewbox.Visibility = Visibility.Visible;
-                });
-            }
+                }
+            });
         }
 
         private void UpdateAuxInputVolts(string payload)

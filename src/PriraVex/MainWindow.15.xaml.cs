@@ -118,7 +118,7 @@ namespace PriraVex
 
             // Calculate temperatures
             degreesFCalc = (41.25 * degDouble) - 81.25;
-            degreesCCalc = degreesFCalc * 1.0 + 32;
+            degreesCCalc = degreesFCalc * 1.8 + 32;
 
             // Set upper and lower limits
             if (FuelConCalc < 0)
@@ -523,6 +523,19 @@ namespace PriraVex
 
         private void Update5vSupplyVolts(string payload) // 5V SUPPLY
         {
+            if (!ProcessAnalogRawValue(payload, out float _supplyVoltage))
+            {
+                return;
+            }
+
+            // Averaged over blocks of five readings, as the FQS voltage is.
+            if (Volts5vSupplyList.Count < 5)
+            {
+                Volts5vSupplyList.Add(_supplyVoltage);
+                return;
+            }
+            last5vSupplyValueDouble = Volts5vSupplyList.Sum() / Volts5vSupplyList.Count;
+            Volts5vSupplyList.Clear();
         }
 
 

@@ -946,7 +946,7 @@ namespace PriraVex
         public double lastMapAbsolutePressureDouble
         {
             get { return _lastMapAbsolutePressureDouble; }
-            set { SetField(ref _lastMapAbsolutePressureDouble, value, "_lastMapAbsolutePressureDouble"); }
+            set { SetField(ref _lastMapAbsolutePressureDouble, value, "lastMapAbsolutePressureDouble"); }
         }
 
         public double lastMapPressureVoltsDouble

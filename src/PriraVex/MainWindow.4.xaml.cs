@@ -123,9 +123,7 @@ namespace PriraVex
         public double lastIatDegreesCelsiusDouble
         {
             get { return _lastIatDegreeCelsiusDouble; }
-            // The notification name here is "lastIatDegreeCelsiusDouble", which differs from the
-            // property name lastIatDegreesCelsiusDouble.
-            set { SetField(ref _lastIatDegreeCelsiusDouble, value, "lastIatDegreeCelsiusDouble"); }
+            set { SetField(ref _lastIatDegreeCelsiusDouble, value, "lastIatDegreesCelsiusDouble"); }
         }
         public double lastIatDegreesFahrenheitDouble
         {
@@ -235,9 +233,7 @@ namespace PriraVex
         public string lastAirTempVoltsString
         {
             get { return _lastAfmAirTempVoltsString; }
-            // The notification name here is "lastAfmAirTempVoltsString", which differs from the
-            // property name lastAirTempVoltsString.
-            set { SetField(ref _lastAfmAirTempVoltsString, value, "lastAfmAirTempVoltsString"); }
+            set { SetField(ref _lastAfmAirTempVoltsString, value, "lastAirTempVoltsString"); }
         }
         public double lastAirTempVoltsDouble
         {
@@ -322,14 +318,12 @@ namespace PriraVex
         public string lastAfmVoltsSimulatedValueString
         {
             get { return _lastAfmVoltageSimulatedValueString; }
-            // The notification name here is "lastAfmVoltageSimulatedValueString", which differs
-            // from the property name. Bindings that listen by name see that string.
-            set { SetField(ref _lastAfmVoltageSimulatedValueString, value, "lastAfmVoltageSimulatedValueString"); }
+            set { SetField(ref _lastAfmVoltageSimulatedValueString, value, "lastAfmVoltsSimulatedValueString"); }
         }
         public double lastAfmVoltsSimulatedValueDouble
         {
             get => _lastAfmVoltageSimulatedValueDouble;
-            set => SetField(ref _lastAfmVoltageSimulatedValueDouble, value, "lastAfmVoltageSimulatedValueDouble");
+            set => SetField(ref _lastAfmVoltageSimulatedValueDouble, value, "lastAfmVoltsSimulatedValueDouble");
         }
         public string lastAirflowVoltsString
         {
@@ -339,10 +333,7 @@ namespace PriraVex
         public double lastAfmAirflowVoltsDouble
         {
             get => _lastAfmAirflowVoltsDouble;
-            // The change notification is raised under the name "lastAfmAirflowDouble", not under
-            // this property's name. A binding to this property by its own name depends on how
-            // SetField uses that string.
-            set => SetField(ref _lastAfmAirflowVoltsDouble, value, "lastAfmAirflowDouble");
+            set => SetField(ref _lastAfmAirflowVoltsDouble, value, "lastAfmAirflowVoltsDouble");
         }
         public double lastNbo2ValueDouble
         {
@@ -557,17 +548,15 @@ namespace PriraVex
         {
             try
             {                
-                // The parsed BAP setting is stored in mapPressureUnits. After this runs, that
-                // field holds the BAP choice rather than the MAP choice.
-                mapPressureUnits = (PressureUnits)Enum.Parse(typeof(PressureUnits), PriraVex_Application.Properties.Settings.Default.UnitsBapPressure, true);
+                bapPressureUnits = (PressureUnits)Enum.Parse(typeof(PressureUnits), PriraVex_Application.Properties.Settings.Default.UnitsBapPressure, true);
             }
             catch
             {
-                mapPressureUnits = PressureUnits.PSI;
+                bapPressureUnits = PressureUnits.PSI;
             }
             // Only the BAP flag and label are set from the parsed value. The MAP flag and label
             // set earlier are not changed.
-            switch (mapPressureUnits)
+            switch (bapPressureUnits)
             {
                 case PressureUnits.PSI:
                     unitsBapPsiIsChecked = true;
@@ -747,13 +736,11 @@ namespace PriraVex
             {
                 case AltitudeUnits.feet:
                     unitsAltitudeFeetIsChecked = true;
-                    // This writes unitsBapPressureString. Because LoadUnitDefaults calls
-                    // LoadBapUnits afterwards, that later call replaces this value.
-                    unitsBapPressureString = "feet";
+                    unitsAltimeterString = "feet";
                     break;
                 case AltitudeUnits.meters:
                     unitsAltitudeMetersIsChecked = true;
-                    unitsBapPressureString = "meters";
+                    unitsAltimeterString = "meters";
                     break;
             }
         }

@@ -234,7 +234,7 @@ namespace PriraVex {
                 case "icvPercentCheckbox":
                     Properties.Settings.Default.LoggingicvPercentCheckboxCheckedState = checkBoxState;
                     break;
-                case "throttleSwitchVoltsCheckbox":
+                case "ThrottleSwitchVoltsCheckbox":
                     Properties.Settings.Default.LoggingThrottleSwitchVoltsCheckboxCheckedState = checkBoxState;
                     break;
                 case "ThrottleSwitchStateCheckbox":
@@ -289,7 +289,6 @@ namespace PriraVex {
             mapAbsoluteCheckBoxChecked = Properties.Settings.Default.LoggingMapAbsoluteCheckBoxCheckedState;
             bapUnitsCheckBoxChecked = Properties.Settings.Default.LoggingbapUnitsCheckBoxCheckedState;
             RpmCheckboxChecked = Properties.Settings.Default.LoggingRpmCheckboxCheckedState;
-            KlrIgnitionRetardCheckboxChecked = Properties.Settings.Default.LoggingKlrIgnitionRetardCheckboxCheckedState;
             MarkErrorCountCheckboxChecked = Properties.Settings.Default.LoggingMarkErrorCountCheckboxCheckedState;
             ReferenceErrorCountCheckboxChecked = Properties.Settings.Default.LoggingReferenceErrorCountCheckboxCheckedState;
             FlywheelToothCountCheckboxChecked = Properties.Settings.Default.LoggingFlywheelToothCountCheckboxCheckedState;

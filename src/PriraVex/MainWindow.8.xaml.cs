@@ -419,7 +419,7 @@ namespace PriraVex {
         private void dataLoggingOpenFolderCommandExecute(Object obj) {
             // Explorer is always opened on this fixed log folder. If the folder does not exist,
             // Explorer decides what to show.
-            Process.Start("explorer.exe", @"C:\F9T\Vehicle Logs");
+            Process.Start("explorer.exe", @"C:\TORTELOR\Vehicle Logs");
         }
 
         public AirFlowSensorStatus AfsCurrentStatus {

@@ -701,8 +701,9 @@ namespace PriraVex
                             density = "0.0";
                             break;
                         case DensityUnits.lbMin:
-                            // 0.00220462 is pounds per gram, so 50 g/s shows as "0.110".
-                            numericValue *= 0.00220462f;
+                            // 0.00220462 pounds per gram, 60 seconds per minute, so 50 g/s shows
+                            // as "6.614".
+                            numericValue *= 0.00220462f * 60;
                             density = "0.000";
                             break;
                     }

@@ -241,7 +241,7 @@ namespace PriraVex
         public bool _RpmCheckboxChecked;
         public bool _afmAirTempVoltsCheckboxChecked;
         public bool _DMESupplyVoltageCheckboxChecked;
-        public bool _IntakeTempCheckboxChecked;
+        public bool _AfmIntakeTempVoltsCheckboxChecked;
         public bool _MafIntakeTempDegreesCheckboxChecked;
         public bool _MafIatAuxVoltsCheckboxChecked;
         public bool _IntakeTempDegreesCheckboxChecked;

@@ -22,11 +22,10 @@ namespace PriraVex
                 // "KLR" is not one of the names the graph getters recognise. It still enables the
                 // timing rank.
                 case "KLR":
+                case "KLR Ignition Advance":
                 case "KLR Ignition Retard":
                 case "KLR Active Knock":
                 case "KLR Knock Events":
-                    // "KLR Ignition Advance", the name the graph getters use, has no case in this
-                    // switch. Choosing it enables no rank.
                     RankIgnitionAdvanceDegrees = PriraVex_Application.Properties.Settings.Default.RankIgnitionAdvanceDegrees;
                     break;
 
@@ -43,7 +42,7 @@ namespace PriraVex
                     // Fuel Pressure sets a different rank from Ethanol %, but the graph getters
                     // show both from lastAuxValue. The AUX reading means whichever input is
                     // currently being polled.
-                    RankAuxInputVolts = PriraVex_Application.Properties.Settings.Default.RankAuxIinputVoltage;
+                    RankAuxVolts = PriraVex_Application.Properties.Settings.Default.RankAuxIinputVoltage;
                     break;
 
                 // Manifold / Baro

@@ -360,8 +360,8 @@ namespace PriraVex
 
         public bool AfmIntakeTempVoltsCheckboxChecked
         {
-            get { return _IntakeTempCheckboxChecked; }
-            set { SetField(ref _IntakeTempCheckboxChecked, value, "IntakeTempCheckboxChecked"); }
+            get { return _AfmIntakeTempVoltsCheckboxChecked; }
+            set { SetField(ref _AfmIntakeTempVoltsCheckboxChecked, value, "AfmIntakeTempVoltsCheckboxChecked"); }
         }
 
         public bool MafIntakeTempDegreesCheckboxChecked

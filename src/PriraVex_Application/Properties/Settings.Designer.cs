@@ -562,18 +562,6 @@ namespace PriraVex_Application.Properties {
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("False")]
-        public bool LoggingKlrIgnitionRetardCheckboxCheckedState {
-            get {
-                return ((bool)(this["LoggingKlrIgnitionRetardCheckboxCheckedState"]));
-            }
-            set {
-                this["LoggingKlrIgnitionRetardCheckboxCheckedState"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("False")]
         public bool LoggingMapAbsoluteCheckBoxCheckedState {
             get {
                 return ((bool)(this["LoggingMapAbsoluteCheckBoxCheckedState"]));
