@@ -120,6 +120,7 @@ namespace PriraVex
             pidDelaySlider.Value = PriraVex_Application.Properties.Settings.Default.pidRequestDelay;   // Inilize to the starup value typically 90ms.
             pidDelay = PriraVex_Application.Properties.Settings.Default.pidRequestDelay;               // Load the stored delay value, used when RUNNING
 
+            FlywheelLoggingCheckBox.IsChecked = PriraVex_Application.Properties.Settings.Default.flywheelLoggingEnabled;   // Show the saved flywheel logging choice.
             UpdateAuxUnits();                      // Update based upon if Smoothed Airflow is choosen    
 
             // On application startup set the engine model temperature sensor description.

@@ -75,16 +75,17 @@ namespace PriraVex
 
         }
         /// <summary>
-        /// Creates the graph controller with series A to D and a timer that adds the current value
-        /// of each graph selection, put on the 0 to 1000 axis by that graph's slope and intercept.
+        /// Creates the graph controller with series A to D, each with its saved line thickness, and
+        /// a timer that adds the current value of each graph selection, put on the 0 to 1000 axis
+        /// by that graph's slope and intercept.
         /// </summary>
         private void InitalizeRealTimeGraphX()
         {
             Controller = new WpfGraphController<TimeSpanDataPoint, DoubleDataPoint>();
-            foreach (string seriesName in new[] { "Graph A", "Graph B", "Graph C", "Graph D" })
-            {
-                Controller.DataSeriesCollection.Add(new WpfGraphDataSeries { Name = seriesName });
-            }
+            Controller.DataSeriesCollection.Add(new WpfGraphDataSeries { Name = "Graph A", StrokeThickness = (float)Properties.Settings.Default.GraphAThickness });
+            Controller.DataSeriesCollection.Add(new WpfGraphDataSeries { Name = "Graph B", StrokeThickness = (float)Properties.Settings.Default.GraphBThickness });
+            Controller.DataSeriesCollection.Add(new WpfGraphDataSeries { Name = "Graph C", StrokeThickness = (float)Properties.Settings.Default.GraphCThickness });
+            Controller.DataSeriesCollection.Add(new WpfGraphDataSeries { Name = "Graph D", StrokeThickness = (float)Properties.Settings.Default.GraphDThickness });
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Controller)));
 
             System.Diagnostics.Stopwatch graphStopwatch = System.Diagnostics.Stopwatch.StartNew();

@@ -72,7 +72,7 @@ namespace PriraVex
 
         private bool _graphingTabItemBool;
 
-        private int _GraphAComboBoxSelectedIndex;
+        private int _GraphAComboBoxSelectedIndex = -1;
         /// <summary>
         /// A scaler of 1.0 leaves the plotted value unscaled. The four graph lines start unscaled
         /// and in distinct colours so each one can be told apart.
@@ -80,15 +80,15 @@ namespace PriraVex
         private double _graphAScaler = 1.0;
         private Brush _graphAColor = Brushes.White;
 
-        private int _GraphBComboBoxSelectedIndex;
+        private int _GraphBComboBoxSelectedIndex = -1;
         private double _graphBScaler = 1.0;
         private Brush _graphBColor = Brushes.Red;
 
-        private int _GraphCComboBoxSelectedIndex;
+        private int _GraphCComboBoxSelectedIndex = -1;
         private double _graphCScaler = 1.0;
         private Brush _graphCColor = Brushes.Orange;
 
-        private int _GraphDComboBoxSelectedIndex;
+        private int _GraphDComboBoxSelectedIndex = -1;
         private double _graphDScaler = 1.0;
         private Brush _graphDColor = Brushes.Green;
 

@@ -256,8 +256,7 @@ namespace PriraVex
         private Brush _nbo2DigitalForeground = Brushes.White;
         private string _lastNbo2DigitalStatus = PriraVex.MainWindow.notAvailableString;
         /// <summary>
-        /// Temperature units default to Fahrenheit, matching the Fahrenheit checkbox below, which
-        /// also starts checked.
+        /// Temperature units default to Fahrenheit until LoadUnitDefaults reads the saved unit.
         /// </summary>
         private string _temperatureUnitsString = "°F";
         private string _temperatureUnitsDegreesString = "C";
@@ -265,13 +264,13 @@ namespace PriraVex
         private string _lasAfmAirTempSimulatedVoltsString = PriraVex.MainWindow.notAvailableString;
         private string _lastIatDegreesString = PriraVex.MainWindow.notAvailableString;
         /// <summary>
-        /// The unit checkboxes all start checked; LoadUnitDefaults later replaces these with the
-        /// saved settings.
+        /// The unit checkboxes all start unchecked, so no unit handler runs while the window is
+        /// built; LoadUnitDefaults later checks the saved units.
         /// </summary>
-        private bool _unitsFahrenheitIsChecked = true;
-        private bool _unitsCfmIsChecked = true;
-        private bool _unitsCm3mIsChecked = true;
-        private bool _unitsMapPsiIsChecked = true;
+        private bool _unitsFahrenheitIsChecked = false;
+        private bool _unitsCfmIsChecked = false;
+        private bool _unitsCm3mIsChecked = false;
+        private bool _unitsMapPsiIsChecked = false;
         private string _lastNbo2VoltsString = PriraVex.MainWindow.notAvailableString;
         private string _lastAfmAirTempVoltsString = PriraVex.MainWindow.notAvailableString;
         private string _lastEctDegreesString = PriraVex.MainWindow.notAvailableString;

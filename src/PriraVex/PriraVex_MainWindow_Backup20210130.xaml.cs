@@ -153,7 +153,7 @@ namespace PriraVex
             }
 
             //ETHANOL
-            if (!GraphingObserveableCollection.Contains("Ethanol"))
+            if (GraphingObserveableCollection.Contains("Ethanol"))
             {
                 if (GraphAComboBoxSelectedIndex == GraphingObserveableCollection.IndexOf("Ethanol")) { GraphAComboBoxSelectedIndex = 0; }
                 if (GraphBComboBoxSelectedIndex == GraphingObserveableCollection.IndexOf("Ethanol")) { GraphBComboBoxSelectedIndex = 0; }
