@@ -120,10 +120,10 @@ namespace PriraVex
         private void FlowBenchConnectButton_Click(object sender, RoutedEventArgs e)
         {
             elmInterfaceStatus = "Connecting...";
-            elmObdInterface = new ElmObdInterfaceModel();
 
             if (elmConnectButtonText == "Connect")
             {
+                elmObdInterface = new ElmObdInterfaceModel();
                 if (elmObdInterface.UsbInterfaceIsPresent()) { elmInterfaceStatus = "Interface Found"; }
                 else { elmInterfaceStatus = "Interface Not Found"; }
             }
@@ -132,10 +132,10 @@ namespace PriraVex
                 elmObdInterface.CloseObdInterface();
                 elmConnectButtonText = "Connect";
                 elmInterfaceStatus = "Not Connected";
+                return;
             }
 
-            // Opening, reset and polling run after both branches, including the one that has just
-            // closed the interface.
+            // Opening, reset and polling run only on the Connect path.
             if (!elmObdInterface.OpenObdInterface())
             {
                 elmInterfaceStatus = "Error: Open Interface";
@@ -144,6 +144,7 @@ namespace PriraVex
 
             elmObdInterface.GetAtzReset();
             elmObdInterface.AttachedCommandResponceHandeler(ElmHandelObdCommandResponce);
+            elmConnectButtonText = "Disconnect";
             ElmPidPollingTaskStart();
         }
 
@@ -157,9 +158,9 @@ namespace PriraVex
         {
             while (elmDisablePidRequests) Thread.Sleep(250);
 
-            // The loop never exits, and the cancellation token passed to StartNew is only checked
-            // before the task starts.
-            while (true)
+            // The loop runs while the interface is open, so Disconnect ends it; the cancellation
+            // token passed to StartNew is only checked before the task starts.
+            while (elmObdInterface.UsbInterfaceIsOpen())
             {
                 // Paces requests to about seven per second, with one command sent per pass.
                 Thread.Sleep(140);

@@ -49,7 +49,7 @@ namespace PriraVex.Tests
         }
 
         [Fact]
-        public void FlowBenchRepliesReachTheHandlerAsValues()
+        public void FlowBenchRepliesReachTheHandlerAsValuesAndReconnect()
         {
             Func<string, string[]> elm327 = request =>
                 request == "ATZ\r" ? new[] { "ATZ\r\r\rELM327 v1.3a\r\r>" } :
@@ -59,7 +59,8 @@ namespace PriraVex.Tests
             {
                 var model = new ElmObdInterfaceModel();
                 var replies = new BlockingCollection<string>();
-                model.AttachedCommandResponceHandeler((command, payload) => replies.Add(command + "=" + payload));
+                ElmObdInterfaceModel.commandResponceEvent handler = (command, payload) => replies.Add(command + "=" + payload);
+                model.AttachedCommandResponceHandeler(handler);
                 Assert.True(model.OpenObdInterface());
                 try
                 {
@@ -71,6 +72,15 @@ namespace PriraVex.Tests
                     string[] maf = FakeAdapter.Next(replies).Split('=');
                     Assert.Equal("0110", maf[0]);
                     Assert.Equal(5.00, double.Parse(maf[1]), 2);
+                    // Disconnect closes the adapter, which ends the polling loop; Connect makes a
+                    // new model on the same adapter.
+                    Assert.True(model.CloseObdInterface());
+                    Assert.False(model.UsbInterfaceIsOpen());
+                    model = new ElmObdInterfaceModel();
+                    model.AttachedCommandResponceHandeler(handler);
+                    Assert.True(model.OpenObdInterface());
+                    Assert.True(model.GetAtzReset());
+                    Assert.Equal("ATZ=ATZ", FakeAdapter.Next(replies));
                 }
                 finally
                 {
