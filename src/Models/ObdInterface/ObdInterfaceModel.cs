@@ -693,13 +693,13 @@ namespace PriraVex.Models.ObdInterface
         {
             // Drains every queued reply in arrival order. Each entry is removed only after the
             // listener returns, so an exception in the listener leaves that entry at the head of
-            // the list. With no handler attached, the event is null and the call throws.
+            // the list. With no handler attached, the reply is dropped.
             while (packetFraming.commandResponceList.Count > 0)
             {
                 // This runs on whatever thread the framing module notifies from, not through
                 // MainDispatcher. Listeners that touch WPF objects must marshal back to the UI
                 // thread themselves.
-                commandResponceNotification(packetFraming.commandResponceList[0].command, packetFraming.commandResponceList[0].payload);
+                commandResponceNotification?.Invoke(packetFraming.commandResponceList[0].command, packetFraming.commandResponceList[0].payload);
                 packetFraming.commandResponceList.RemoveAt(0);
             }
         }

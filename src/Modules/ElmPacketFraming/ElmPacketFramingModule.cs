@@ -20,8 +20,8 @@ namespace Modules.ElmPacketFraming
 
         private ElmFtdiInterfaceModule ftdi;
         /// <summary>
-        /// Static, so all instances share one handler; it must be attached before any reply
-        /// completes, because processRxBuffer invokes it without a null check.
+        /// Static, so all instances share one handler; replies that complete before it is attached
+        /// wait in commandResponceList.
         /// </summary>
         private static NotificationDelegate commandResponceReady;
 
@@ -87,7 +87,8 @@ namespace Modules.ElmPacketFraming
 
         /// <summary>
         /// Each chunk is added to lastPacket inside processRxBuffer, so a reply split across reads
-        /// is still parsed once its remaining bytes arrive.
+        /// is still parsed once its remaining bytes arrive; every reply already in the text is
+        /// handled before the next chunk.
         /// </summary>
         public void RecivedModuleData(string incommingRawData)
         {
@@ -95,7 +96,10 @@ namespace Modules.ElmPacketFraming
             datalog += incommingRawData;
              rXBuffer += incommingRawData;
              
-            processRxBuffer(ref rXBuffer);
+            while (processRxBuffer(ref rXBuffer))
+            {
+                rXBuffer = string.Empty;
+            }
             rXBuffer = string.Empty;
         }
 
@@ -151,8 +155,8 @@ namespace Modules.ElmPacketFraming
         }
 
         /// <summary>
-        /// Returns false and keeps lastPacket when the reply is incomplete or unparseable;
-        /// lastPacket is only emptied once a reply has been handled.
+        /// Returns false and keeps lastPacket when no complete reply is there; a handled echo and
+        /// its reply line are taken out of lastPacket, and the text after them stays.
         /// </summary>
         private bool processRxBuffer(ref string rxBuffer)
         {
@@ -166,6 +170,7 @@ namespace Modules.ElmPacketFraming
                 noData.command = "ATZ";
                 noData.payload = "ATZ";
                 commandResponceList.Add(noData);
+                lastPacket = string.Empty;
             }
             else
             {
@@ -228,12 +233,15 @@ namespace Modules.ElmPacketFraming
                             {
                                 return false;
                             }
-                            // An unparseable reply makes the method return false with the text
-                            // still in lastPacket, so it is retried on every later chunk.
                             List<string> lines = Regex.Split(lastPacket, "\r").ToList();
+                            // A status line such as "SEARCHING..." before the reply is skipped.
+                            if (lines.Count > 2 && lines[1].Contains("41") == false && lines[2].Contains("41")) lines.RemoveAt(1);
 
                             if(lines.Count >= 2)
                             { 
+                                // The echo and the line after it are used up, whether that line is
+                                // a reply, "NO DATA" or unparseable; any later reply stays.
+                                lastPacket = string.Join("\r", lines.Skip(2));
                                 if(lines[1].Contains("41"))
                                 {
                                     List<string> mafData = Regex.Split(lines[1], " ").ToList();
@@ -242,13 +250,13 @@ namespace Modules.ElmPacketFraming
                                     {
                                        // Tokens 2 and 3 of "41 10 A B" are the data bytes; "41 10"
                                        // uses only two tokens, so the index is out of range and
-                                       // the catch returns false.
+                                       // the line is dropped.
                                        x1 = Int32.Parse(mafData[2], System.Globalization.NumberStyles.HexNumber);
                                        x2= Int32.Parse(mafData[3], System.Globalization.NumberStyles.HexNumber);
                                     }
                                     catch
                                     {
-                                        return false;
+                                        break;
                                     }
                                     double x2f = (double)x2 / 100.0;
                                     // (256 * A + B) / 100 g/s; e.g. x1=0x01, x2=0xF4 gives 5.00.
@@ -280,9 +288,11 @@ namespace Modules.ElmPacketFraming
                                 return false;
                             }
                             List<string> lines = Regex.Split(lastPacket, "\r").ToList();
+                            if (lines.Count > 2 && lines[1].Contains("41") == false && lines[2].Contains("41")) lines.RemoveAt(1);
 
                             if (lines.Count >= 2)
                             {
+                                lastPacket = string.Join("\r", lines.Skip(2));
                                 if (lines[1].Contains("41"))
                                 {
                                     List<string> iatData = Regex.Split(lines[1], " ").ToList();
@@ -296,7 +306,7 @@ namespace Modules.ElmPacketFraming
                                     }
                                     catch
                                     {
-                                        return false;
+                                        break;
                                     }
                                     CommandResponceStruct iatResponce = new CommandResponceStruct();
                                     iatResponce.command = "010F";
@@ -317,11 +327,7 @@ namespace Modules.ElmPacketFraming
                 }
             }
 
-            // Leaving the branches without handling anything also reaches this point: for example
-            // a "41" in line 1 with no matching data, or fewer lines than expected, still clears
-            // the text and notifies.
-            lastPacket = string.Empty;
-            commandResponceReady();
+            commandResponceReady?.Invoke();
             return true;
         }
 

@@ -55,10 +55,8 @@ namespace Modules.FtdiInterface
         {
             ClearErrors();
 
-            if (ftdi.IsOpen)
-            {
-                ftdi.Close();
-            }
+            // Closes the device and ends the receive thread of an earlier Initalize.
+            CloseInterface();
 
             // The thread is created here but started only by StartRxDataRecieve, so that must
             // follow a successful Initalize.
@@ -72,9 +70,10 @@ namespace Modules.FtdiInterface
             }
             if (IsInterfacePresent(ftdiDeviceList, interfaceName) == false)
             {
-                // The retry reuses the list read before the one-second pause, so a device that
-                // appears during the wait is not seen.
+                // The retry reads the list again after the one-second pause, so a device that
+                // appears during the wait is seen.
                 Thread.Sleep(1000);
+                GetFtdiDeviceList(out ftdiDeviceList);
                 if (IsInterfacePresent(ftdiDeviceList, interfaceName) == false)
                 {
                     errorList.Add(ErrorDefinitions.ftidNotFound);
@@ -327,10 +326,11 @@ namespace Modules.FtdiInterface
             uint deviceCount = 0;
             ftdi.GetNumberOfDevices(ref deviceCount);
             ftdiDeviceList = new FTDI.FT_DEVICE_INFO_NODE[deviceCount];
-            // With no devices, the method returns false without adding an error and leaves an
+            // With no devices, the method returns false with the no-devices error and leaves an
             // empty array.
             if (deviceCount < 1)
             {
+                errorList.Add(ErrorDefinitions.noFtdiDevices);
                 return false;
             }
             try
@@ -411,7 +411,7 @@ namespace Modules.FtdiInterface
             // successful read.
             if (status == FTDI.FT_STATUS.FT_OK)
             {
-                rxNotificationDelegate(rxBufferData);
+                rxNotificationDelegate?.Invoke(rxBufferData);
                 rxBufferData = string.Empty;
             }
             

@@ -32,10 +32,8 @@ namespace Modules.FtdiInterface
         public bool Initalize(string interfaceName, uint baudRate)
         {
             ClearErrors();
-            if (ftdi.IsOpen)
-            {
-                _ = ftdi.Close();
-            }
+            // Closes the device and ends the receive thread of an earlier Initalize.
+            _ = CloseInterface();
             ftdi = new FTDI();
             // A Thread can be started only once, so each Initalize creates a fresh one for
             // StartRxDataRecieve.
@@ -47,8 +45,9 @@ namespace Modules.FtdiInterface
             }
             if (!IsInterfacePresent(deviceList, interfaceName))
             {
-                // The second check uses the same device list, after a one-second pause.
+                // The second check reads the device list again, after a one-second pause.
                 Thread.Sleep(1000);
+                _ = GetFtdiDeviceList(out deviceList);
                 if (!IsInterfacePresent(deviceList, interfaceName))
                 {
                     errorList.Add(ErrorDefinitions.ftidNotFound);
@@ -75,8 +74,8 @@ namespace Modules.FtdiInterface
         {
             byte areWeClearToSend = 0;
             _ = ftdi.GetModemStatus(ref areWeClearToSend);
-            // Any nonzero modem status byte is taken as clear to send.
-            if (areWeClearToSend > 0)
+            // CTS is bit 4 (0x10) of the modem status byte.
+            if ((areWeClearToSend & 0x10) > 0)
             {
                 return true;
             }
@@ -289,10 +288,11 @@ namespace Modules.FtdiInterface
             uint deviceCount = 0;
             _ = ftdi.GetNumberOfDevices(ref deviceCount);
             ftdiDeviceList = new FTDI.FT_DEVICE_INFO_NODE[deviceCount];
-            // With no devices this returns false without adding an error, and the list is left
+            // With no devices this returns false with the no-devices error, and the list is left
             // empty.
             if (deviceCount < 1)
             {
+                errorList.Add(ErrorDefinitions.noFtdiDevices);
                 return false;
             }
 
@@ -418,7 +418,7 @@ namespace Modules.FtdiInterface
             {
                 //Reply back to the RXthread to do the stuff with the data.
                 log.Info(rxBufferData);
-                rxNotificationDelegate(rxBufferData);
+                rxNotificationDelegate?.Invoke(rxBufferData);
                 rxBufferData = string.Empty;
             }
         }

@@ -86,8 +86,8 @@ namespace Modules.PacketFraming
             processRxBuffer(ref rXBuffer);
             if (commandResponceList.Count > 0)
             {
-                // processRxBuffer has already invoked the handler without a null check when it
-                // found packets, so this check only guards the case where nothing new was parsed.
+                // The handler drains the list, so this only runs again for responses that were
+                // queued while no handler was attached.
                 if (commandResponceReady != null)
                 {
                     commandResponceReady();
@@ -195,11 +195,9 @@ namespace Modules.PacketFraming
                 }
                 else if (s.Contains('\r') == false && s.Contains(packetLeader))
                 {
-                    // A leader with no '\r' means the packet is still arriving; the buffer is
-                    // dropped, another read is triggered and parsing stops here.
-                    rxBuffer = string.Empty;
-                    FtdiInterfaceModule.RxDataRead();
-                    return true;
+                    // A leader with no '\r' means the packet is still arriving; it is kept as the
+                    // head that the next terminated piece completes.
+                    lastPartialPacketHead = s;
                 }
                 else if (s.Contains('\r') == false && s.Contains(packetLeader) == false)
                 {
@@ -224,7 +222,8 @@ namespace Modules.PacketFraming
             List<CommandResponceStruct> verifyedPacketList;
             VerifyRxPackets(verifyedRawPacketList, out verifyedPacketList, out rejectedPacketList);
             commandResponceList.AddRange(verifyedPacketList);
-            commandResponceReady();
+            if (rejectedPacketList.Count > 0) errorList.Add(ErrorDefinitions.malformedRxPackets);
+            commandResponceReady?.Invoke();
             return true;
         }
 

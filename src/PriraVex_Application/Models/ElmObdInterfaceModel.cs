@@ -264,9 +264,8 @@ namespace PriraVex_Application.Models
         {
             while (elmPacketFraming.commandResponceList.Count > 0)
             {
-                // Throws if no handler has been attached, since the event is invoked without a
-                // null check.
-                commandResponceNotification(elmPacketFraming.commandResponceList[0].command, elmPacketFraming.commandResponceList[0].payload);
+                // With no handler attached, the reply is dropped.
+                commandResponceNotification?.Invoke(elmPacketFraming.commandResponceList[0].command, elmPacketFraming.commandResponceList[0].payload);
                 elmPacketFraming.commandResponceList.RemoveAt(0); //Remove processed packet from list
             }
         }
