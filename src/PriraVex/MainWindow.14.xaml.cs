@@ -62,11 +62,10 @@ namespace PriraVex
                 var ftdiBusVersionIndexEnd = DriverPackages.IndexOf("Signer", AllPositions[0]);
 
                 //Ftdi put the Port driver above the bus driver in the latest version. so this fixes hat issue
-                if (ftdiBusVersionIndexEnd < ftdiBusVersionIndexStart)
+                if (ftdiBusVersionIndexEnd < ftdiBusVersionIndexStart && AllPositions.Count > 1)
                 {
                     // Reached when the first match's "Signer" comes before its bus heading,
-                    // meaning the port package is listed first. This indexes AllPositions[1], so
-                    // with only one package found it throws ArgumentOutOfRangeException.
+                    // meaning the port package is listed first.
                     ftdiBusVersionIndexStart = DriverPackages.IndexOf(BusString, AllPositions[1]) + BusString.Count();
                     ftdiBusVersionIndexEnd = DriverPackages.IndexOf("Signer", AllPositions[1]);
                 }
@@ -77,6 +76,15 @@ namespace PriraVex
                 try
                 {
                     DriverBusVersionStringWithSpaces = DriverPackages.Substring(ftdiBusVersionIndexStart, ftdiBusVersionIndexEnd - ftdiBusVersionIndexStart);
+
+                    // Drops the last two characters of the slice, which sits just before "Signer"
+                    // in the pnputil output.
+                    DriverBusVersionStringWithSpaces = DriverBusVersionStringWithSpaces.Remove(DriverBusVersionStringWithSpaces.Length - 2);
+                    DriverBusVersionString = DriverBusVersionStringWithSpaces;
+                    // Skips a fixed 29-character prefix to leave only the version text. This
+                    // assumes the pnputil layout; any other layout ends in the catch below.
+                    DriverBusVersionString = DriverBusVersionString.Remove(0, 29);
+                    FtdiBusDriverLabel.Content = DriverBusVersionString;
                 }
                 catch (Exception ex)
                 {
@@ -84,18 +92,8 @@ namespace PriraVex
                     log.Error($@"ftdiBusVersionIndexStart : " + ftdiBusVersionIndexStart);
                     log.Error($@"ftdiBusVersionIndexEnd : " + ftdiBusVersionIndexEnd);
                     log.Error($@"installed Driver Packages:" + DriverPackages);
+                    FtdiBusDriverLabel.Content = notAvailableString;
                 }
-
-                // Drops the last two characters of the slice, which sits just before "Signer" in
-                // the pnputil output. If the Substring above threw, the string is still empty and
-                // this Remove throws, because it is outside the try block.
-                DriverBusVersionStringWithSpaces = DriverBusVersionStringWithSpaces.Remove(DriverBusVersionStringWithSpaces.Length - 2);
-                DriverBusVersionString = DriverBusVersionStringWithSpaces;
-                // Skips a fixed 29-character prefix to leave only the version text. This assumes
-                // the pnputil layout, so a different Windows language or format will shift the
-                // result or throw.
-                DriverBusVersionString = DriverBusVersionString.Remove(0, 29);
-                FtdiBusDriverLabel.Content = DriverBusVersionString;
             }
 
             if (AllPositions.Count > 1)
@@ -388,8 +386,7 @@ namespace PriraVex
             // If firmware update failed
             else
             {
-                FirmwareUpdateTextBlock.Text = fwUpdateFailedString;
-                FirmwareUpdateTextBlock.Foreground = redSolidColorBrush;
+                FirmwareUpdateFailDialogUpdate();
             }
         }
 

@@ -158,9 +158,10 @@ namespace PriraVex
         {
             while (elmDisablePidRequests) Thread.Sleep(250);
 
-            // The loop runs while the interface is open, so Disconnect ends it; the cancellation
-            // token passed to StartNew is only checked before the task starts.
-            while (elmObdInterface.UsbInterfaceIsOpen())
+            // The loop runs while the interface is open and this is the current model, so
+            // Disconnect, or a later Connect, ends it; the cancellation token passed to StartNew is
+            // only checked before the task starts.
+            while (elmObdInterface.UsbInterfaceIsOpen() && elmObdInterface == MainWindow.elmObdInterface)
             {
                 // Paces requests to about seven per second, with one command sent per pass.
                 Thread.Sleep(140);

@@ -538,11 +538,16 @@ namespace PriraVex
                             }
                             else
                             {
+                                // The MAF state is not known yet; the check repeats on the next
+                                // tick.
+                                this.UsbObdInterfaceTimerReset();
                                 return;
                             }
                         }
                     }              
                 } else {
+                    // A version text that does not parse is asked for again on the next tick.
+                    this.UsbObdInterfaceTimerReset();
                     return;
                 }
                 

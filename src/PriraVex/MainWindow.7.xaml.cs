@@ -464,10 +464,9 @@ namespace PriraVex {
                         // dataLoggingRecording is already false when the task starts. The flag is
                         // read only after each wait.
                         do {
-                            // "hh" is a 12-hour clock with no AM/PM marker, and "ffffff" gives
-                            // microseconds. For example, 14:05:03.1234567 is written as
-                            // 02:05:03:123456.
-                            string timeStamp = DateTime.Now.ToString("hh:mm:ss:ffffff");
+                            // "HH" is a 24-hour clock, and "ffffff" gives microseconds. For
+                            // example, 14:05:03.1234567 is written as 14:05:03:123456.
+                            string timeStamp = DateTime.Now.ToString("HH:mm:ss:ffffff");
                             stopWatch.Start();
                             // NextRecord ends the previous line before the new row is started. So
                             // the header row is closed by the first data row, and the last row is

@@ -397,11 +397,13 @@ namespace PriraVex {
             dataLoggingRecording = false;
             dataLoggingManualResetEvent.Set();
 
-            // Record is turned back on without checking the OBD link again. Only
-            // DataLoggingTryToEnableLogging applies that check.
+            // Record is turned back on only while the OBD link is up, as in
+            // DataLoggingTryToEnableLogging.
             logSelectionIsEnabled = true;
-            dataLoggingRecordButtonEnabled = true;
-            RecordButtonEllips.Fill = new SolidColorBrush(Colors.Red);
+            if (obdStatusRectangleBrush == Brushes.Lime) {
+                dataLoggingRecordButtonEnabled = true;
+                RecordButtonEllips.Fill = new SolidColorBrush(Colors.Red);
+            }
             dataLoggingStopButtonEnabled = false;
             StopButtonRectangle.Fill = new SolidColorBrush(Colors.Gray);
         }

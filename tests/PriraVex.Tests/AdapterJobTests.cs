@@ -162,6 +162,7 @@ namespace PriraVex.Tests
         public void FirmwareUpdateSucceedsOnlyWithTheImageAndAKnownMode()
         {
             string image = Path.Combine(Path.GetDirectoryName(typeof(StmFlashLoaderModel).Assembly.Location), "AppData", "AppData750A.bin");
+            string turboImage = Path.Combine(Path.GetDirectoryName(image), "AppData750FiM.bin");
             using (new FakeAdapter("F9T OBD Interface", request => new string[0]))
             {
                 var model = new ObdInterfaceModel();
@@ -174,11 +175,14 @@ namespace PriraVex.Tests
                     File.WriteAllBytes(image, new byte[] { 0x00, 0x50, 0x00, 0x20 });
                     Assert.True(model.UpdateFirmware(false, "AFM"));
                     Assert.False(model.UpdateFirmware(false, "MAF_911"));
+                    File.WriteAllBytes(turboImage, new byte[] { 0x00, 0x50, 0x00, 0x20 });
+                    Assert.True(model.UpdateFirmware(false, "MAF_944T"));
                     Assert.True(model.UsbInterfaceIsOpen());
                 }
                 finally
                 {
                     File.Delete(image);
+                    File.Delete(turboImage);
                     model.CloseObdInterface();
                 }
             }

@@ -87,6 +87,10 @@ namespace PriraVex_Application.Models
                             firmwareFileName = ReleaseF750Maf944NaFileName;
                             break;
 
+                        case "MAF_944T":
+                            firmwareFileName = ReleaseF750Maf944TurboFileName;
+                            break;
+
                         default:
                             return "Unknown Airflow Sensor Mode";
                     }
@@ -102,6 +106,10 @@ namespace PriraVex_Application.Models
 
                     case "MAF_944NA":
                         firmwareFileName = ReleaseF730Maf944NaFileName;
+                        break;
+
+                    case "MAF_944T":
+                        firmwareFileName = ReleaseF730Maf944TurboFileName;
                         break;
 
                     default:
