@@ -119,46 +119,6 @@ namespace PriraVex.Tests
         }
 
         [Fact]
-        public void FlowBenchRepliesAfterStatusNoDataOrBrokenLinesAndInOneChunkAreAllDecoded()
-        {
-            var script = new ConcurrentQueue<string>(new[]
-            {
-                "ATZ\r\r\rELM327 v1.3a\r\r>",
-                "0110\rSEARCHING...\r41 10 01 F4 \r\r>",
-                "0110\rNO DATA\r\r>", "010F\r41 0F 5A \r\r>",
-                "0110\r41 10\r\r>", "010F\r41 0F 5B \r\r>",
-                "0110\r41 10 01 F4 \r\r>010F\r41 0F 5C \r\r>",
-            });
-            using (new FakeAdapter("OBDLink SX", request => script.TryDequeue(out string reply) ? new[] { reply } : new string[0]))
-            {
-                var model = new ElmObdInterfaceModel();
-                var replies = new BlockingCollection<string>();
-                model.AttachedCommandResponceHandeler((command, payload) => replies.Add(command + "=" + payload));
-                Assert.True(model.OpenObdInterface());
-                try
-                {
-                    Assert.True(model.GetAtzReset());
-                    Assert.Equal("ATZ=ATZ", FakeAdapter.Next(replies));
-                    Assert.True(model.GetMassAirFlow());
-                    Assert.Equal(5.00, double.Parse(FakeAdapter.Next(replies).Split('=')[1]), 2);
-                    Assert.True(model.GetMassAirFlow());
-                    Assert.True(model.GetAirTempDegrees());
-                    Assert.Equal("010F=50", FakeAdapter.Next(replies));
-                    Assert.True(model.GetMassAirFlow());
-                    Assert.True(model.GetAirTempDegrees());
-                    Assert.Equal("010F=51", FakeAdapter.Next(replies));
-                    Assert.True(model.GetMassAirFlow());
-                    Assert.StartsWith("0110=", FakeAdapter.Next(replies));
-                    Assert.Equal("010F=52", FakeAdapter.Next(replies));
-                }
-                finally
-                {
-                    model.CloseObdInterface();
-                }
-            }
-        }
-
-        [Fact]
         public void FirmwareUpdateSucceedsOnlyWithTheImageAndAKnownMode()
         {
             string image = Path.Combine(Path.GetDirectoryName(typeof(StmFlashLoaderModel).Assembly.Location), "AppData", "AppData750A.bin");

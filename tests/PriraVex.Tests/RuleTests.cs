@@ -39,6 +39,25 @@ namespace PriraVex.Tests
             Assert.Equal("0110", framing.commandResponceList[0].command);
         }
 
+        [Fact]
+        public void FlowBenchRepliesAfterStatusNoDataOrBrokenLinesAndInOneChunkAreAllDecoded()
+        {
+            var framing = new ElmPacketFramingModule(new ElmFtdiInterfaceModule());
+            var replies = new List<string>();
+            framing.AttachCommandResponceHandeler(() =>
+            {
+                framing.commandResponceList.ForEach(reply => replies.Add(reply.command + "=" + reply.payload));
+                framing.commandResponceList.Clear();
+            });
+            framing.RecivedModuleData("0110\rSEARCHING...\r41 10 01 F4 \r\r>");
+            framing.RecivedModuleData("0110\rNO DATA\r\r>");
+            framing.RecivedModuleData("010F\r41 0F 5A \r\r>");
+            framing.RecivedModuleData("0110\r41 10\r\r>");
+            framing.RecivedModuleData("010F\r41 0F 5B \r\r>");
+            framing.RecivedModuleData("0110\r41 10 01 F4 \r\r>010F\r41 0F 5C \r\r>");
+            Assert.Equal(new[] { "0110=5", "010F=50", "010F=51", "0110=5", "010F=52" }, replies);
+        }
+
         [Theory]
         [InlineData("0x449", "STM32F750")]
         [InlineData("0x452", "STM32F730")]
