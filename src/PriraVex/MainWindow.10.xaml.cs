@@ -591,7 +591,7 @@ namespace PriraVex
                             graphADescriptionTop = "";
                             graphADescriptionBottom = "BAP";
                             graphAUnits = "Bar";
-                            graphAScaler = 0.008333333333333333;
+                            graphAScaler = 333.3333333333333;
                             graphASlope = PointToSlopeConverter(3, 1000, 0, 0);
                             graphAIntercept = YInterceptConverter(1000, graphASlope, 3);
                             // The range is 0 to 3 bar, so the step is 0.75.

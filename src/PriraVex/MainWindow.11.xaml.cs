@@ -578,10 +578,8 @@ namespace PriraVex
                             graphCDescriptionTop = "";
                             graphCDescriptionBottom = "BAP";
                             graphCUnits = "Bar";
-                            // The scaler here has the same value as the pascal case below, not
-                            // 1000 / 3. It must be kept consistent with how BAP values in bar are
-                            // fed in.
-                            graphCScaler = 0.008333333333333333;
+                            // 1000 / 3 for the 0 to 3 bar range.
+                            graphCScaler = 333.3333333333333;
                             graphCSlope = PointToSlopeConverter(3, 1000, 0, 0);
                             graphCIntercept = YInterceptConverter(1000, graphCSlope, 3);
                             graphCRange = 3;

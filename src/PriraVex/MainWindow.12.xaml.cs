@@ -669,9 +669,8 @@ namespace PriraVex
                                 graphDDescriptionTop = "";
                                 graphDDescriptionBottom = "BAP";
                                 graphDUnits = "Bar";
-                                // This scaler is 1 / 120, the same value as the Pa branch, not
-                                // 1000 / 3 like MAP Absolute in bar.
-                                graphDScaler = (0.008333333333333333);
+                                // 1000 / 3, like MAP Absolute in bar.
+                                graphDScaler = (333.3333333333333);
                                 graphDSlope = PointToSlopeConverter(3.0, 1000, 0.0, 0.0);
                                 graphDIntercept = YInterceptConverter(1000.0, graphDSlope, 3.0);
                                 int desiredTicksBAPPa = 4; // 4

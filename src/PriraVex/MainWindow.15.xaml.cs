@@ -118,7 +118,7 @@ namespace PriraVex
 
             // Calculate temperatures
             degreesFCalc = (41.25 * degDouble) - 81.25;
-            degreesCCalc = degreesFCalc * 1.8 + 32;
+            degreesCCalc = (degreesFCalc - 32) / 1.8;
 
             // Set upper and lower limits
             if (FuelConCalc < 0)
@@ -826,7 +826,8 @@ namespace PriraVex
                 icvAvrageQueue.Dequeue();
             }
 
-            avrIdleMs = icvAvrageQueue.Sum() / icvAvrageQueue.Count;
+            // Rounded to hundredths, the step of the target values below.
+            avrIdleMs = Math.Round(icvAvrageQueue.Sum() / icvAvrageQueue.Count, 2);
 
             // The model comes from UpdateFlywheelToothCount. Any other value, including the
             // invalid string, leaves the colour unchanged.
@@ -834,9 +835,8 @@ namespace PriraVex
             {
                 case "944 Turbo":
 
-                    // These are exact floating-point comparisons on an averaged value. A colour is
-                    // applied only when the average lands exactly on a listed value. Otherwise the
-                    // text is white.
+                    // The rounded average is compared with each listed value. Otherwise the text
+                    // is white.
                     if (avrIdleMs == 3.56 || avrIdleMs == 3.57 || avrIdleMs == 3.58)
                     {
                         iacTextForgroundColor = Brushes.Lime;
@@ -1097,13 +1097,16 @@ namespace PriraVex
             else
             {
                 // Zero errors show as normal colours and any non-zero count as yellow. While data
-                // logging is recording, the background is left to the recording colour.
+                // logging is recording, the background goes back to the recording colour.
                 if (lastFlywheelRpmErrorCountDouble == 0)
                 {
                     if (dataLoggingRecording)
                     {
                         if (flywheelRpmErrorCountBackground != (SolidColorBrush)new BrushConverter().ConvertFromString(dataLoggingBackgroundRecording))
+                        {
+                            flywheelRpmErrorCountBackground = (SolidColorBrush)new BrushConverter().ConvertFromString(dataLoggingBackgroundRecording);
                             flywheelRpmErrorCountForeground = Brushes.White;
+                        }
                     }
                     else
                     {

@@ -662,7 +662,7 @@ namespace PriraVex
 
 
             public const string unitsBar = "Bar";
-            public const double scalerBar = 1.000 / 120;
+            public const double scalerBar = 1.000 / 0.003;
             public const double maxValueBar = 3;
             public const double minValueBar = 0;
 
@@ -843,8 +843,8 @@ namespace PriraVex
             public const string pid = "36";
             public const string units = "°C";
             public const double scaler = 1 * 1;
-            public const double maxValue = 5;
-            public const double minValue = 0;
+            public const double maxValue = 120;
+            public const double minValue = -40;
         }
         public class MafIatVoltClass
         {
@@ -1126,8 +1126,7 @@ namespace PriraVex
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
 
-            // This returns a double, not an int, for the bound source.
-            return System.Convert.ToDouble(value);
+            return System.Convert.ToInt32(value);
         }
     }
     #endregion

@@ -261,15 +261,12 @@ namespace PriraVex
             get { return _lastAuxValueString; }
             set 
             { 
-                // When the text is exactly "0.00" the field is written here first, so SetField
-                // below finds old and new equal and raises no PropertyChanged. Bindings keep
-                // showing the previous text until a different value arrives, while any other text
-                // notifies normally.
+                // SetField runs first, so a change to "0.00" notifies like any other text.
+                SetField(ref _lastAuxValueString, value); 
                 if(value == "0.00")
                 {
                     _lastAuxValueString = value;
                 }
-                SetField(ref _lastAuxValueString, value); 
             }
         } // GUI element to display the value of the input being meausred by the auxiliary input description on the first line
 

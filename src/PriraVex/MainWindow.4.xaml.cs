@@ -660,8 +660,7 @@ namespace PriraVex
                     break;
             }
 
-            // This call must follow the parse, because it reads the settings string directly and
-            // does not use iatEctTempatureUnits.
+            // This call must follow the parse, because it reads iatEctTempatureUnits.
             UpdateTempatureGuageScaleUnits();
         }
 
@@ -671,10 +670,8 @@ namespace PriraVex
         /// </summary>
         void UpdateTempatureGuageScaleUnits()
         {
-            // This switch compares the raw setting with exact case. "C" and "F" match, but "c",
-            // "f", or any other text goes to the default branch, even though the parse above
-            // accepted it.
-            switch (PriraVex_Application.Properties.Settings.Default.UnitsTemperature)
+            // The parsed unit is used, so a setting such as "c" matches "C" as in the parse.
+            switch (iatEctTempatureUnits.ToString())
             {
                 case "C":
                     CoolantGuageLowValue = "40";

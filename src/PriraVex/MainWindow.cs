@@ -836,15 +836,15 @@ namespace PriraVex
             {
                 numericValue = (float)lastIatDegreesCelsiusDouble;
                 // Gauge map for Celsius: 12 °C gives about 0, and 50 °C gives 0.980769 * 50 -
-                // 11.7692 ≈ 37.3. The upper limit here is 160, not the 60 used for Fahrenheit.
+                // 11.7692 ≈ 37.3. The limits are ±60, as for Fahrenheit.
                 lastGuageAngle = 0.980769 * lastIatDegreesCelsiusDouble - 11.7692;
                 if (lastGuageAngle < -60)
                 {
                     lastIntakeAirTempGuageAngle = -60;
                 }
-                else if (lastGuageAngle > 160)
+                else if (lastGuageAngle > 60)
                 {
-                    lastIntakeAirTempGuageAngle = 160;
+                    lastIntakeAirTempGuageAngle = 60;
                 }
                 else
                 {
@@ -1311,9 +1311,8 @@ namespace PriraVex
             }
             catch
             {
-                // An unparsable payload counts as 0 V and is still averaged in. The other readers
-                // in this class drop such payloads instead.
-                adv = 0;
+                // An unparsable payload is dropped, as in the other readers in this class.
+                return;
             }
 
             numericValue = adv;
