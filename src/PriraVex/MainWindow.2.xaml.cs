@@ -261,12 +261,7 @@ namespace PriraVex
             get { return _lastAuxValueString; }
             set 
             { 
-                // SetField runs first, so a change to "0.00" notifies like any other text.
                 SetField(ref _lastAuxValueString, value); 
-                if(value == "0.00")
-                {
-                    _lastAuxValueString = value;
-                }
             }
         } // GUI element to display the value of the input being meausred by the auxiliary input description on the first line
 
