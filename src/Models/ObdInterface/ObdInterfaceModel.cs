@@ -639,9 +639,9 @@ namespace PriraVex.Models.ObdInterface
 
         private bool SendInterfaceCommand(string command, string opperand)
         {
-            string effinString;
-            packetFraming.GenerateTxPacket(command, opperand, out effinString);
-            if (!ftdiInterface.Send(effinString))
+            string framedPacket;
+            packetFraming.GenerateTxPacket(command, opperand, out framedPacket);
+            if (!ftdiInterface.Send(framedPacket))
             { return false; }
 
             return true;
@@ -650,7 +650,7 @@ namespace PriraVex.Models.ObdInterface
         {
             // The receive handler is attached before Initalize, so no bytes that arrive during
             // open are missed. Calling this again on each reopen attaches it once per call.
-            ftdiInterface.AttachRxNotification(new RxNotificationDelegate(packetFraming.RecivedModuleData));
+            ftdiInterface.AttachRxNotification(packetFraming.RecivedModuleData);
 
             if (!ftdiInterface.Initalize(obdInterfaceName, baudRate))
             {
@@ -686,7 +686,7 @@ namespace PriraVex.Models.ObdInterface
 
         private void PacketFramingInitalize()
         {
-            packetFraming.AttachCommandResponceHandeler(new NotificationDelegate(ProcessCommandResponce));
+            packetFraming.AttachCommandResponceHandeler(ProcessCommandResponce);
         }
 
         private void ProcessCommandResponce()
@@ -728,41 +728,41 @@ namespace PriraVex.Models.ObdInterface
         }
 
         /// <summary>
-        /// Matches the FTDI module's error text exactly. A message whose wording changes falls
-        /// through to the default and is logged as unhandled.
+        /// Known FTDI module errors are accepted silently. Any other string is recorded as the
+        /// generic unhandled error.
         /// </summary>
         private void FtdiErrorHandler(string ftdiError)
         {
             switch (ftdiError)
             {
-                case "FTDI Initalize: Ftdi object in instanitated":
+                case FtdiInterfaceModule.ErrorDefinitions.ftdiNotInstanitated:
                     break;
 
-                case "Could not get list of FTDI devices":
+                case FtdiInterfaceModule.ErrorDefinitions.getDeviceListFail:
                     break;
 
-                case "FTDI Initalize: FTDI interface not found":
+                case FtdiInterfaceModule.ErrorDefinitions.ftidNotFound:
                     break;
 
-                case "More than one FTDI interface found":
+                case FtdiInterfaceModule.ErrorDefinitions.duplicateInterfaceFound:
                     break;
 
-                case "FTDI Initalize: Could not open FTDI interface":
+                case FtdiInterfaceModule.ErrorDefinitions.openInterfaceFail:
                     break;
 
-                case "Could not set FTDI baudrate":
+                case FtdiInterfaceModule.ErrorDefinitions.setBaudFail:
                     break;
 
-                case "Could not set FTDI data bits, parity and/or stop bits":
+                case FtdiInterfaceModule.ErrorDefinitions.setProtocolFail:
                     break;
 
-                case "Could not set FTDI flow control":
+                case FtdiInterfaceModule.ErrorDefinitions.setFlowControlFail:
                     break;
 
-                case "Could not start FTDI recieve data thread":
+                case FtdiInterfaceModule.ErrorDefinitions.rxDataThreadStartFail:
                     break;
 
-                case "Could not abort FTDI recieve data thread":
+                case FtdiInterfaceModule.ErrorDefinitions.rxDataThreadAbortFail:
                     break;
 
                 default:

@@ -1,5 +1,3 @@
-using Modules.PacketFraming;
-
 namespace Modules.ElmPacketFraming
 {
     /// <summary>

@@ -118,32 +118,32 @@ namespace Modules.ElmPacketFraming
         {
             if (command.Contains(packetDelimiter))
             {
-                errorList.Add("Command cannot contain packet delimiter");
+                errorList.Add(ErrorDefinitions.commandDelimiter);
                 return false;
             }
             if (command.Contains(packetSeperator))
             {
-                errorList.Add("Command cannot contain packet seperator");
+                errorList.Add(ErrorDefinitions.commandSeperator);
                 return false;
             }
             if (command.Contains(operandPartition))
             {
-                errorList.Add("Command cannot contain opperand partition");
+                errorList.Add(ErrorDefinitions.commandOperandPartition);
                 return false;
             }
             if (operand.Contains(packetDelimiter))
             {
-                errorList.Add("Opperand cannot contain packet delimiter");
+                errorList.Add(ErrorDefinitions.operandDelimiter);
                 return false;
             }
             if (operand.Contains(packetSeperator))
             {
-                errorList.Add("Opperand cannot contain packet seperator");
+                errorList.Add(ErrorDefinitions.operandSeperator);
                 return false;
             }
             if (operand.Contains(operandPartition))
             {
-                errorList.Add("Command cannot contain opperand partition");
+                errorList.Add(ErrorDefinitions.commandOperandPartition);
                 return false;
             }
             return true;
@@ -166,10 +166,10 @@ namespace Modules.ElmPacketFraming
             // "ATZ".
             if (lastPacket.Contains("ELM327 v1.3a"))
             {
-                CommandResponceStruct noData = new CommandResponceStruct();
-                noData.command = "ATZ";
-                noData.payload = "ATZ";
-                commandResponceList.Add(noData);
+                CommandResponceStruct atzResponce = new CommandResponceStruct();
+                atzResponce.command = "ATZ";
+                atzResponce.payload = "ATZ";
+                commandResponceList.Add(atzResponce);
                 lastPacket = string.Empty;
             }
             else
@@ -180,15 +180,14 @@ namespace Modules.ElmPacketFraming
                     return false;
                 }
 
-                // Despite its name, mode0100 holds the position of the 0110 request echo.
-                int mode0100 = lastPacket.IndexOf("0110");
+                int mode0110 = lastPacket.IndexOf("0110");
                 int mode010F = lastPacket.IndexOf("010F");
-                if(mode0100 < 0 && mode010F < 0)
+                if(mode0110 < 0 && mode010F < 0)
                 {
                     return false;
                 }
 
-                if(mode0100 > -1)
+                if(mode0110 > -1)
                 {
                     if(mode010F < 0 )
                     {
@@ -198,7 +197,7 @@ namespace Modules.ElmPacketFraming
                     {
                         // When both echoes are present, the one that appears earlier in the text
                         // is handled first.
-                        if(mode0100 < mode010F)
+                        if(mode0110 < mode010F)
                         {
                             commandToProcess = "0110";
                         }
@@ -219,11 +218,11 @@ namespace Modules.ElmPacketFraming
                 {
                     case ("0110"):
                     {
-                            if(mode0100 > 0)
+                            if(mode0110 > 0)
                             {
                                 // Drops text before the echo, so lines[0] is the echo and lines[1]
                                 // is the reply.
-                                lastPacket = lastPacket.Remove(0, mode0100);
+                                lastPacket = lastPacket.Remove(0, mode0110);
                             }
 
                             // Needs at least 18 characters, e.g. "0110\r41 10 01 F4\r" is 17 long,
@@ -258,7 +257,7 @@ namespace Modules.ElmPacketFraming
                                     {
                                         break;
                                     }
-                                    double x2f = (double)x2 / 100.0;
+                                    double x2f = x2 / 100.0;
                                     // (256 * A + B) / 100 g/s; e.g. x1=0x01, x2=0xF4 gives 5.00.
                                     double mafVal = (256 * x1 / 100.0) + x2f;
                                     log.Info("ElmPacketFraming: " + mafVal.ToString());

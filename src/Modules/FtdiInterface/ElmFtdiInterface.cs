@@ -1,6 +1,3 @@
-using FTD2XX_NET;
-using log4net;
-
 namespace Modules.FtdiInterface
 {
     /// <summary>

@@ -25,8 +25,8 @@ namespace Modules.FtdiInterface
 
         private byte parity;
         private byte stopBits;
-        private byte dataBits = (byte)FTDI.FT_DATA_BITS.FT_BITS_8;
-        private UInt16 flowControl = (UInt16)FTDI.FT_FLOW_CONTROL.FT_FLOW_RTS_CTS;
+        private byte dataBits = FTDI.FT_DATA_BITS.FT_BITS_8;
+        private UInt16 flowControl = FTDI.FT_FLOW_CONTROL.FT_FLOW_RTS_CTS;
 
         private static volatile string rxBufferData = string.Empty;
 
@@ -61,7 +61,7 @@ namespace Modules.FtdiInterface
             // The thread is created here but started only by StartRxDataRecieve, so that must
             // follow a successful Initalize.
             ftdi = new FTDI();
-            RxDataThread = new Thread(new ThreadStart(RxDataEvent));
+            RxDataThread = new Thread(RxDataEvent);
            
             FTDI.FT_DEVICE_INFO_NODE[] ftdiDeviceList;
             if (GetFtdiDeviceList(out ftdiDeviceList) == false)
@@ -104,7 +104,7 @@ namespace Modules.FtdiInterface
 
         public void AttachRxNotification(RxNotificationDelegate rxDataRecievedHandeler)
         {
-            rxNotificationDelegate = new RxNotificationDelegate(rxDataRecievedHandeler);
+            rxNotificationDelegate = rxDataRecievedHandeler;
         }
 
         /// <summary>
@@ -260,8 +260,8 @@ namespace Modules.FtdiInterface
 
         public void SetCbusGPIO(byte maskState)
         {
-            // 0x20 selects CBUS bit-bang mode, and maskState holds the pin directions and levels.
-            ftdi.SetBitMode(maskState, 0x20);
+            // maskState holds the pin directions and levels.
+            ftdi.SetBitMode(maskState, FTDI.FT_BIT_MODES.FT_BIT_MODE_CBUS_BITBANG);
         }
 
         
@@ -388,8 +388,7 @@ namespace Modules.FtdiInterface
         }
 
         /// <summary>
-        /// Static and public, so it is also called from the framing module and can run on that
-        /// thread at the same time as the receive loop.
+        /// Called by the receive loop, on the receive thread.
         /// </summary>
         public static void RxDataRead()
         {

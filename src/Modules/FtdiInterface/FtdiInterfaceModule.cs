@@ -84,7 +84,7 @@ namespace Modules.FtdiInterface
 
         public void AttachRxNotification(RxNotificationDelegate rxDataRecievedHandeler)
         {
-            rxNotificationDelegate = new RxNotificationDelegate(rxDataRecievedHandeler);
+            rxNotificationDelegate = rxDataRecievedHandeler;
 
         }
         public bool StartRxDataRecieve()
@@ -266,7 +266,7 @@ namespace Modules.FtdiInterface
                 return false;
             }
 
-            ftStatus = ftdi.SetDataCharacteristics(dataBits, parity, stopBits); ;
+            ftStatus = ftdi.SetDataCharacteristics(dataBits, parity, stopBits);
             if (ftStatus != FTDI.FT_STATUS.FT_OK)
             {
                 errorList.Add(ErrorDefinitions.setProtocolFail);

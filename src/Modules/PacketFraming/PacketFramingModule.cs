@@ -94,7 +94,7 @@ namespace Modules.PacketFraming
                 }
                 else
                 {
-                    errorList.Add("No rxPacketReadyNotification handeler attached");
+                    errorList.Add(ErrorDefinitions.rxHandlerNotAttached);
                 }
             }
         }
@@ -123,32 +123,32 @@ namespace Modules.PacketFraming
         {
             if (command.Contains(packetDelimiter))
             {
-                errorList.Add("Command cannot contain packet delimiter");
+                errorList.Add(ErrorDefinitions.commandDelimiter);
                 return false;
             }
             if (command.Contains(packetSeperator))
             {
-                errorList.Add("Command cannot contain packet seperator");
+                errorList.Add(ErrorDefinitions.commandSeperator);
                 return false;
             }
             if (command.Contains(operandPartition))
             {
-                errorList.Add("Command cannot contain opperand partition");
+                errorList.Add(ErrorDefinitions.commandOperandPartition);
                 return false;
             }
             if (operand.Contains(packetDelimiter))
             {
-                errorList.Add("Opperand cannot contain packet delimiter");
+                errorList.Add(ErrorDefinitions.operandDelimiter);
                 return false;
             }
             if (operand.Contains(packetSeperator))
             {
-                errorList.Add("Opperand cannot contain packet seperator");
+                errorList.Add(ErrorDefinitions.operandSeperator);
                 return false;
             }
             if (operand.Contains(operandPartition))
             {
-                errorList.Add("Command cannot contain opperand partition");
+                errorList.Add(ErrorDefinitions.commandOperandPartition);
                 return false;
             }
             return true;
@@ -159,17 +159,13 @@ namespace Modules.PacketFraming
             commandResponceReady = commandResponceReadyHandeler;
         }
 
-        /// <summary>
-        /// Parses the member rXBuffer, not the rxBuffer argument; the two refer to the same string
-        /// only because RecivedModuleData passes that field.
-        /// </summary>
         private bool processRxBuffer(ref string rxBuffer)
         {
             lastPacket = rxBuffer;
             // The lookbehind splits after each '\r' and keeps it on the piece, e.g. "#A 1\r#B\r"
             // gives "#A 1\r", "#B\r" and a trailing "".
-            List<string> individualStrings = Regex.Split(rXBuffer, "(?<=[\r])").ToList();
-            individualStrings = individualStrings.Where((s, i) => s != "").ToList();
+            List<string> individualStrings = Regex.Split(rxBuffer, "(?<=[\r])").ToList();
+            individualStrings = individualStrings.Where(s => s != "").ToList();
 
 
             foreach (string s in individualStrings)
