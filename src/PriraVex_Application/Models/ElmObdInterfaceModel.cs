@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Modules.FtdiInterface;
-using Modules.PacketFraming;
 using Modules.ElmPacketFraming;
 using log4net;
 using System.Windows.Threading;
@@ -161,23 +160,23 @@ namespace PriraVex_Application.Models
         }
 
         /// <summary>
-        /// These literals must match the FTDI module's messages exactly, or they fall through to
-        /// the generic unhandled error entry.
+        /// Known FTDI module errors are left out of the list; any other string is recorded as the
+        /// generic unhandled error.
         /// </summary>
         private void FtdiErrorHandler(string ftdiError)
         {
             switch (ftdiError)
             {
-                case "FTDI Initalize: Ftdi object in instanitated":
-                case "Could not get list of FTDI devices":
-                case "FTDI Initalize: FTDI interface not found":
-                case "More than one FTDI interface found":
-                case "FTDI Initalize: Could not open FTDI interface":
-                case "Could not set FTDI baudrate":
-                case "Could not set FTDI data bits, parity and/or stop bits":
-                case "Could not set FTDI flow control":
-                case "Could not start FTDI recieve data thread":
-                case "Could not abort FTDI recieve data thread":
+                case ElmFtdiInterfaceModule.ErrorDefinitions.ftdiNotInstanitated:
+                case ElmFtdiInterfaceModule.ErrorDefinitions.getDeviceListFail:
+                case ElmFtdiInterfaceModule.ErrorDefinitions.ftidNotFound:
+                case ElmFtdiInterfaceModule.ErrorDefinitions.duplicateInterfaceFound:
+                case ElmFtdiInterfaceModule.ErrorDefinitions.openInterfaceFail:
+                case ElmFtdiInterfaceModule.ErrorDefinitions.setBaudFail:
+                case ElmFtdiInterfaceModule.ErrorDefinitions.setProtocolFail:
+                case ElmFtdiInterfaceModule.ErrorDefinitions.setFlowControlFail:
+                case ElmFtdiInterfaceModule.ErrorDefinitions.rxDataThreadStartFail:
+                case ElmFtdiInterfaceModule.ErrorDefinitions.rxDataThreadAbortFail:
 
                     break;
 

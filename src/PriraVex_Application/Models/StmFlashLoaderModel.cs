@@ -28,14 +28,10 @@ namespace PriraVex_Application.Models
 
         private string applicationDirectoryPath;
 
-        /// <summary>
-        /// The second name differs from the "STM32F730" string that UpdateFirmware and IdentifyMcu
-        /// compare against.
-        /// </summary>
         public enum Microcontroller
         {
             STM32F750,
-            STM332F730,
+            STM32F730,
         }
 
         public StmFlashLoaderModel()
@@ -122,7 +118,7 @@ namespace PriraVex_Application.Models
             }
 
             //Write binary to microcontroller
-            var outputWindowProcess = new Process();
+            var programmerProcess = new Process();
 
             processStartInfo = new ProcessStartInfo();
             processStartInfo.UseShellExecute = false;
@@ -136,24 +132,24 @@ namespace PriraVex_Application.Models
             // internal flash.
             processStartInfo.Arguments = " -c port=" + comPort + " -e all  -w " + firmwareFileName + " 0x08000000";
 
-            outputWindowProcess.StartInfo = processStartInfo;
+            programmerProcess.StartInfo = processStartInfo;
             sortOutput = new StringBuilder();
             // Reset before each run, so the returned text only covers this invocation.
             programmingData = String.Empty;
-            outputWindowProcess.OutputDataReceived += new DataReceivedEventHandler(SortOutputHandler);
+            programmerProcess.OutputDataReceived += SortOutputHandler;
 
-            outputWindowProcess.Start();
+            programmerProcess.Start();
             // Standard input is redirected and closed at once, so the programmer sees end of input
             // and never waits on a prompt.
-            StreamWriter myStreamWriter = outputWindowProcess.StandardInput;
+            StreamWriter programmerInput = programmerProcess.StandardInput;
             // Output is read asynchronously through SortOutputHandler, which avoids blocking when
             // the output pipe fills up.
-            outputWindowProcess.BeginOutputReadLine();
-            myStreamWriter.Close();
+            programmerProcess.BeginOutputReadLine();
+            programmerInput.Close();
             // Blocks the caller until the programmer exits, which for a full erase and write can
             // take a long time on the UI thread.
-            outputWindowProcess.WaitForExit();
-            outputWindowProcess.Close();
+            programmerProcess.WaitForExit();
+            programmerProcess.Close();
 
             log.Info(programmingData);
 
@@ -168,7 +164,7 @@ namespace PriraVex_Application.Models
             }
 
             //Identify MCU microcontroller version
-            var myProcess = new Process();
+            var programmerProcess = new Process();
 
             processStartInfo = new ProcessStartInfo();
             processStartInfo.UseShellExecute = false;
@@ -180,17 +176,17 @@ namespace PriraVex_Application.Models
             processStartInfo.WorkingDirectory = applicationDirectoryPath;
             processStartInfo.Arguments = " -c port=" + comPort;
 
-            myProcess.StartInfo = processStartInfo;
+            programmerProcess.StartInfo = processStartInfo;
             sortOutput = new StringBuilder();
             programmingData = String.Empty;
-            myProcess.OutputDataReceived += new DataReceivedEventHandler(SortOutputHandler);            
+            programmerProcess.OutputDataReceived += SortOutputHandler;            
             
-            myProcess.Start();
-            StreamWriter myStreamWriter = myProcess.StandardInput;
-            myProcess.BeginOutputReadLine();
-            myStreamWriter.Close();
-            myProcess.WaitForExit();
-            myProcess.Close();
+            programmerProcess.Start();
+            StreamWriter programmerInput = programmerProcess.StandardInput;
+            programmerProcess.BeginOutputReadLine();
+            programmerInput.Close();
+            programmerProcess.WaitForExit();
+            programmerProcess.Close();
 
             // Lines are joined with no separator, so "OK" from one line runs straight into "Chip
             // ID" from the next; the match depends on that joining.
@@ -214,7 +210,7 @@ namespace PriraVex_Application.Models
                 return "Error";
             }
 
-            var myProcess = new Process();
+            var programmerProcess = new Process();
 
             processStartInfo = new ProcessStartInfo();
             processStartInfo.UseShellExecute = false;
@@ -226,17 +222,17 @@ namespace PriraVex_Application.Models
             processStartInfo.WorkingDirectory = applicationDirectoryPath;
             processStartInfo.Arguments = " -c port=" + comPort + " -e all ";
 
-            myProcess.StartInfo = processStartInfo;
+            programmerProcess.StartInfo = processStartInfo;
             sortOutput = new StringBuilder();
             programmingData = String.Empty;
-            myProcess.OutputDataReceived += new DataReceivedEventHandler(SortOutputHandler);
+            programmerProcess.OutputDataReceived += SortOutputHandler;
 
-            myProcess.Start();
-            StreamWriter myStreamWriter = myProcess.StandardInput;
-            myProcess.BeginOutputReadLine();
-            myStreamWriter.Close();
-            myProcess.WaitForExit();
-            myProcess.Close();
+            programmerProcess.Start();
+            StreamWriter programmerInput = programmerProcess.StandardInput;
+            programmerProcess.BeginOutputReadLine();
+            programmerInput.Close();
+            programmerProcess.WaitForExit();
+            programmerProcess.Close();
 
             return programmingData;
         }
