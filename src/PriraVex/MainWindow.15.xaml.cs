@@ -434,7 +434,7 @@ namespace PriraVex
         /// </summary>
         private void UpdateAfmAirTempVoltage(string payload) // AFM AIR TEMP VOLTS
         {
-            double tempVariable = 0.0;
+            double averageVolts = 0.0;
 
             if (displayNa == false)
             {
@@ -449,7 +449,7 @@ namespace PriraVex
                 }
                 else
                 {
-                    tempVariable = afmAirTempVoltsAvrageList.Sum() / afmAirTempVoltsAvrageList.Count;
+                    averageVolts = afmAirTempVoltsAvrageList.Sum() / afmAirTempVoltsAvrageList.Count;
                     afmAirTempVoltsAvrageList.Clear();
                 }
             }
@@ -461,12 +461,12 @@ namespace PriraVex
             }
             else
             {
-                lastAirTempVoltsString = tempVariable.ToString("0.00");
-                lastAirTempVoltsDouble = tempVariable;
+                lastAirTempVoltsString = averageVolts.ToString("0.00");
+                lastAirTempVoltsDouble = averageVolts;
 
-                if (lastAirTempVoltsString != tempVariable.ToString("0.00"))
+                if (lastAirTempVoltsString != averageVolts.ToString("0.00"))
                 {
-                    lastAirTempVoltsString = tempVariable.ToString("0.00");
+                    lastAirTempVoltsString = averageVolts.ToString("0.00");
                 }
             }
         }

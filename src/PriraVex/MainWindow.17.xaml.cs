@@ -1069,22 +1069,6 @@ namespace PriraVex
         #endregion
         #endregion
 
-        #region Graphing
-
-
-
-
-
-
-
-        #endregion
-
-
-
-
-
-
-
     }
 
 
@@ -1136,7 +1120,7 @@ namespace PriraVex
 namespace Helpers
 {
     /// <summary>
-    /// Helpers to handle case-insensitive finding of substrings within a string.
+    /// Helpers to find substrings within a string.
     /// </summary>
     public static class StringExtensions
     {

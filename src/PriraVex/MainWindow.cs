@@ -416,11 +416,11 @@ namespace PriraVex
         /// <summary>
         /// Returns true for an empty list, because the loop never runs and index 0 is never read.
         /// </summary>
-        private bool AllListElementsAreSame(List<float> stringArray)
+        private bool AllListElementsAreSame(List<float> values)
         {
-            foreach (float str in stringArray)
+            foreach (float element in values)
             {
-                if (str != stringArray[0])
+                if (element != values[0])
                 {
                     return false;
                 }
@@ -760,17 +760,17 @@ namespace PriraVex
 
             // 10-sample window. Payloads above 5.2 V were already dropped by
             // ProcessAnalogRawValue.
-            if (UpdateUpdateIatVoltsQueue.Count < 10)
+            if (UpdateIatVoltsQueue.Count < 10)
             {
-                UpdateUpdateIatVoltsQueue.Enqueue(value);
+                UpdateIatVoltsQueue.Enqueue(value);
             }
             else
             {
-                UpdateUpdateIatVoltsQueue.Enqueue(value);
-                UpdateUpdateIatVoltsQueue.Dequeue();
+                UpdateIatVoltsQueue.Enqueue(value);
+                UpdateIatVoltsQueue.Dequeue();
             }
 
-            numericValue = UpdateUpdateIatVoltsQueue.Sum() / (float)UpdateUpdateIatVoltsQueue.Count;
+            numericValue = UpdateIatVoltsQueue.Sum() / (float)UpdateIatVoltsQueue.Count;
 
             // lastAirTempVoltsDouble changes only when the three-decimal text changes.
             if (lastIatVoltsString == numericValue.ToString("0.000")) { return; }

@@ -560,7 +560,7 @@ namespace PriraVex
 
         private Queue<float> mafAirflowGsAvrageQueue = new Queue<float>();
 
-        private Queue<float> UpdateUpdateIatVoltsQueue = new Queue<float>();
+        private Queue<float> UpdateIatVoltsQueue = new Queue<float>();
 
         private Queue<float> afsAirTempDegreesQueue = new Queue<float>();
 
