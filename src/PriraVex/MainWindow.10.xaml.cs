@@ -79,11 +79,11 @@ namespace PriraVex
                     graphAScaler = 14.285714285714286; //(1000 / (70 + Math.Abs(0))))
                     graphASlope = PointToSlopeConverter(70, 1000, 0, 0);
                     graphAIntercept = YInterceptConverter(1000, graphASlope, 70);
-                    var stepIgnitionAdvanceGraphB = (70 + Math.Abs(0)) / 4d;
+                    var stepKlrIgnitionAdvanceGraphA = (70 + Math.Abs(0)) / 4d;
                     graphATick5 = (70).ToString();
-                    graphATick4 = (0 + (stepIgnitionAdvanceGraphB * 3)).ToString();
-                    graphATick3 = (0 + (stepIgnitionAdvanceGraphB * 2)).ToString();
-                    graphATick2 = (0 + (stepIgnitionAdvanceGraphB * 1)).ToString();
+                    graphATick4 = (0 + (stepKlrIgnitionAdvanceGraphA * 3)).ToString();
+                    graphATick3 = (0 + (stepKlrIgnitionAdvanceGraphA * 2)).ToString();
+                    graphATick2 = (0 + (stepKlrIgnitionAdvanceGraphA * 1)).ToString();
                     graphATick1 = (0).ToString();
                     break;
 
@@ -96,11 +96,11 @@ namespace PriraVex
                     graphAScaler = 66.66666666666667; //(1000 / (15 + Math.Abs(0))))
                     graphASlope = PointToSlopeConverter(15, 1000, 0, 0);
                     graphAIntercept = YInterceptConverter(1000, graphASlope, 15);
-                    var stepIgnitionRetardGraphB = (15 + Math.Abs(0)) / 4d;
+                    var stepKlrIgnitionRetardGraphA = (15 + Math.Abs(0)) / 4d;
                     graphATick5 = (15).ToString();
-                    graphATick4 = (0 + (stepIgnitionRetardGraphB * 3)).ToString();
-                    graphATick3 = (0 + (stepIgnitionRetardGraphB * 2)).ToString();
-                    graphATick2 = (0 + (stepIgnitionRetardGraphB * 1)).ToString();
+                    graphATick4 = (0 + (stepKlrIgnitionRetardGraphA * 3)).ToString();
+                    graphATick3 = (0 + (stepKlrIgnitionRetardGraphA * 2)).ToString();
+                    graphATick2 = (0 + (stepKlrIgnitionRetardGraphA * 1)).ToString();
                     graphATick1 = (0).ToString();
                     break;
 
@@ -131,11 +131,11 @@ namespace PriraVex
                     graphAIntercept = YInterceptConverter(1000, graphASlope, 60);
                     // The range is 0 to 60 events, so the step is 15 and the labels read 0, 15,
                     // 30, 45, 60.
-                    var stepKnockEventsGraphB = (60 + Math.Abs(0)) / 4d;
+                    var stepKlrKnockEventsGraphA = (60 + Math.Abs(0)) / 4d;
                     graphATick5 = (60).ToString();
-                    graphATick4 = (0 + (stepKnockEventsGraphB * 3)).ToString();
-                    graphATick3 = (0 + (stepKnockEventsGraphB * 2)).ToString();
-                    graphATick2 = (0 + (stepKnockEventsGraphB * 1)).ToString();
+                    graphATick4 = (0 + (stepKlrKnockEventsGraphA * 3)).ToString();
+                    graphATick3 = (0 + (stepKlrKnockEventsGraphA * 2)).ToString();
+                    graphATick2 = (0 + (stepKlrKnockEventsGraphA * 1)).ToString();
                     graphATick1 = (0).ToString();
                     break;
 
@@ -173,11 +173,11 @@ namespace PriraVex
                             // The range spans 125 − (−40) = 165, so the step is 41.25 and the
                             // labels read −40, 1.25, 42.5, 83.75, 125. Math.Abs turns the negative
                             // bottom into the span's lower part.
-                            var stepFuelTempGraphA = (125 + Math.Abs(-40)) / 4d;
+                            var stepFuelTempCelsiusGraphA = (125 + Math.Abs(-40)) / 4d;
                             graphATick5 = (125).ToString();
-                            graphATick4 = (-40 + (stepFuelTempGraphA * 3)).ToString();
-                            graphATick3 = (-40 + (stepFuelTempGraphA * 2)).ToString();
-                            graphATick2 = (-40 + (stepFuelTempGraphA * 1)).ToString();
+                            graphATick4 = (-40 + (stepFuelTempCelsiusGraphA * 3)).ToString();
+                            graphATick3 = (-40 + (stepFuelTempCelsiusGraphA * 2)).ToString();
+                            graphATick2 = (-40 + (stepFuelTempCelsiusGraphA * 1)).ToString();
                             graphATick1 = (-40).ToString();
                             break;
 
@@ -190,11 +190,11 @@ namespace PriraVex
                             graphAIntercept = YInterceptConverter(1000, graphASlope, 260);
                             // The span is 260 + 40 = 300, so the step is 75 and the labels read
                             // −40, 35, 110, 185, 260.
-                            var stepFuelTempGraphB = (260 + Math.Abs(-40)) / 4d;
+                            var stepFuelTempFahrenheitGraphA = (260 + Math.Abs(-40)) / 4d;
                             graphATick5 = (260).ToString();
-                            graphATick4 = (-40 + (stepFuelTempGraphB * 3)).ToString();
-                            graphATick3 = (-40 + (stepFuelTempGraphB * 2)).ToString();
-                            graphATick2 = (-40 + (stepFuelTempGraphB * 1)).ToString();
+                            graphATick4 = (-40 + (stepFuelTempFahrenheitGraphA * 3)).ToString();
+                            graphATick3 = (-40 + (stepFuelTempFahrenheitGraphA * 2)).ToString();
+                            graphATick2 = (-40 + (stepFuelTempFahrenheitGraphA * 1)).ToString();
                             graphATick1 = (-40).ToString();
                             break;
                     }
@@ -215,11 +215,11 @@ namespace PriraVex
                             graphASlope = PointToSlopeConverter(7, 1000, 0, 0);
                             graphAIntercept = YInterceptConverter(1000, graphASlope, 7);
 
-                            var stepFuelPressureGraphA = (7 + Math.Abs(0)) / 4d;
+                            var stepFuelPressureBarGraphA = (7 + Math.Abs(0)) / 4d;
                             graphATick5 = 7.ToString();
-                            graphATick4 = (0 + (stepFuelPressureGraphA * 3)).ToString();
-                            graphATick3 = (0 + (stepFuelPressureGraphA * 2)).ToString();
-                            graphATick2 = (0 + (stepFuelPressureGraphA * 1)).ToString();
+                            graphATick4 = (0 + (stepFuelPressureBarGraphA * 3)).ToString();
+                            graphATick3 = (0 + (stepFuelPressureBarGraphA * 2)).ToString();
+                            graphATick2 = (0 + (stepFuelPressureBarGraphA * 1)).ToString();
                             graphATick1 = (0).ToString();
                             break;
                         case PressureUnits.Pa:
@@ -230,11 +230,11 @@ namespace PriraVex
                             graphASlope = PointToSlopeConverter(700000, 1000, 0, 0);
                             graphAIntercept = YInterceptConverter(1000, graphASlope, 700000);
 
-                            var stepFuelPressureGraphB = (700000 + Math.Abs(0)) / 4d;
+                            var stepFuelPressurePaGraphA = (700000 + Math.Abs(0)) / 4d;
                             graphATick5 = 700000.ToString();
-                            graphATick4 = (0 + (stepFuelPressureGraphB * 3)).ToString();
-                            graphATick3 = (0 + (stepFuelPressureGraphB * 2)).ToString();
-                            graphATick2 = (0 + (stepFuelPressureGraphB * 1)).ToString();
+                            graphATick4 = (0 + (stepFuelPressurePaGraphA * 3)).ToString();
+                            graphATick3 = (0 + (stepFuelPressurePaGraphA * 2)).ToString();
+                            graphATick2 = (0 + (stepFuelPressurePaGraphA * 1)).ToString();
                             graphATick1 = (0).ToString();
                             break;
                         case PressureUnits.PSI:
@@ -244,11 +244,11 @@ namespace PriraVex
                             graphASlope = PointToSlopeConverter(100, 1000, 0, 0);
                             graphAIntercept = YInterceptConverter(1000, graphASlope, 100);
 
-                            var stepFuelPressureGraphC = (100 + Math.Abs(0)) / 4d;
+                            var stepFuelPressurePsiGraphA = (100 + Math.Abs(0)) / 4d;
                             graphATick5 = (100).ToString();
-                            graphATick4 = (0 + (stepFuelPressureGraphC * 3)).ToString();
-                            graphATick3 = (0 + (stepFuelPressureGraphC * 2)).ToString();
-                            graphATick2 = (0 + (stepFuelPressureGraphC * 1)).ToString();
+                            graphATick4 = (0 + (stepFuelPressurePsiGraphA * 3)).ToString();
+                            graphATick3 = (0 + (stepFuelPressurePsiGraphA * 2)).ToString();
+                            graphATick2 = (0 + (stepFuelPressurePsiGraphA * 1)).ToString();
                             graphATick1 = (0).ToString();
                             break;
                     }
@@ -281,11 +281,11 @@ namespace PriraVex
                     // 0–5 V range. The step is 1.25, giving labels 0, 1.25, 2.5, 3.75, 5.
                     graphASlope = PointToSlopeConverter(5, 1000, 0, 0);
                     graphAIntercept = YInterceptConverter(1000, graphASlope, 5);
-                    var stepAltimeterGraphB = (5 + Math.Abs(0)) / 4d;
+                    var stepAltimeterGraphA = (5 + Math.Abs(0)) / 4d;
                     graphATick5 = (5).ToString();
-                    graphATick4 = (0 + (stepAltimeterGraphB * 3)).ToString();
-                    graphATick3 = (0 + (stepAltimeterGraphB * 2)).ToString();
-                    graphATick2 = (0 + (stepAltimeterGraphB * 1)).ToString();
+                    graphATick4 = (0 + (stepAltimeterGraphA * 3)).ToString();
+                    graphATick3 = (0 + (stepAltimeterGraphA * 2)).ToString();
+                    graphATick2 = (0 + (stepAltimeterGraphA * 1)).ToString();
                     graphATick1 = (0).ToString();
                     break;
 
@@ -296,11 +296,11 @@ namespace PriraVex
                     graphAScaler = 1;
                     graphASlope = PointToSlopeConverter(5, 1000, 0, 0);
                     graphAIntercept = YInterceptConverter(1000, graphASlope, 5);
-                    var stepIatvolGraphA = (5 + Math.Abs(0)) / 4d;
+                    var stepIatVoltsGraphA = (5 + Math.Abs(0)) / 4d;
                     graphATick5 = (5).ToString();
-                    graphATick4 = (0 + (stepIatvolGraphA * 3)).ToString();
-                    graphATick3 = (0 + (stepIatvolGraphA * 2)).ToString();
-                    graphATick2 = (0 + (stepIatvolGraphA * 1)).ToString();
+                    graphATick4 = (0 + (stepIatVoltsGraphA * 3)).ToString();
+                    graphATick3 = (0 + (stepIatVoltsGraphA * 2)).ToString();
+                    graphATick2 = (0 + (stepIatVoltsGraphA * 1)).ToString();
                     graphATick1 = (0).ToString();
                     break;
 
@@ -344,11 +344,11 @@ namespace PriraVex
                     graphAScaler = 200.000; //(1000 / (5 + Math.Abs(0))))
                     graphASlope = PointToSlopeConverter(5, 1000, 0, 0);
                     graphAIntercept = YInterceptConverter(1000, graphASlope, 5);
-                    var stepAirflovolGraphA = (5 + Math.Abs(0)) / 4d;
+                    var stepAirflowVoltsGraphA = (5 + Math.Abs(0)) / 4d;
                     graphATick5 = (5).ToString();
-                    graphATick4 = (0 + (stepAirflovolGraphA * 3)).ToString();
-                    graphATick3 = (0 + (stepAirflovolGraphA * 2)).ToString();
-                    graphATick2 = (0 + (stepAirflovolGraphA * 1)).ToString();
+                    graphATick4 = (0 + (stepAirflowVoltsGraphA * 3)).ToString();
+                    graphATick3 = (0 + (stepAirflowVoltsGraphA * 2)).ToString();
+                    graphATick2 = (0 + (stepAirflowVoltsGraphA * 1)).ToString();
                     graphATick1 = (0).ToString();
                     break;
 
@@ -365,11 +365,11 @@ namespace PriraVex
                             graphAScaler = 100; //(1000 / (10 + Math.Abs(0）)）
                             graphASlope = PointToSlopeConverter(10, 1000, 0, 0);
                             graphAIntercept = YInterceptConverter(1000, graphASlope, 10);
-                            var stepAirflowGraphA = (10 + Math.Abs(0)) / 4d;
+                            var stepAirflowM3minGraphA = (10 + Math.Abs(0)) / 4d;
                             graphATick5 = (10).ToString();
-                            graphATick4 = (0 + (stepAirflowGraphA * 3)).ToString();
-                            graphATick3 = (0 + (stepAirflowGraphA * 2)).ToString();
-                            graphATick2 = (0 + (stepAirflowGraphA * 1)).ToString();
+                            graphATick4 = (0 + (stepAirflowM3minGraphA * 3)).ToString();
+                            graphATick3 = (0 + (stepAirflowM3minGraphA * 2)).ToString();
+                            graphATick2 = (0 + (stepAirflowM3minGraphA * 1)).ToString();
                             graphATick1 = (0).ToString();
                             break;
 
@@ -382,11 +382,11 @@ namespace PriraVex
                             graphAScaler = 2; //(1000 / (500 + Math.Abs(0）)）
                             graphASlope = PointToSlopeConverter(500, 1000, 0, 0);
                             graphAIntercept = YInterceptConverter(1000, graphASlope, 500);
-                            var stepAirflowGraphB = (500 + Math.Abs(0)) / 4d;
+                            var stepAirflowCfmGraphA = (500 + Math.Abs(0)) / 4d;
                             graphATick5 = (500).ToString();
-                            graphATick4 = (0 + (stepAirflowGraphB * 3)).ToString();
-                            graphATick3 = (0 + (stepAirflowGraphB * 2)).ToString();
-                            graphATick2 = (0 + (stepAirflowGraphB * 1)).ToString();
+                            graphATick4 = (0 + (stepAirflowCfmGraphA * 3)).ToString();
+                            graphATick3 = (0 + (stepAirflowCfmGraphA * 2)).ToString();
+                            graphATick2 = (0 + (stepAirflowCfmGraphA * 1)).ToString();
                             graphATick1 = (0).ToString();
                             break;
                     }
@@ -408,11 +408,11 @@ namespace PriraVex
                             graphAScaler = 3.3333333333333335; //(1000 / (300 + Math.Abs(0）)）
                             graphASlope = PointToSlopeConverter(300, 1000, 0, 0);
                             graphAIntercept = YInterceptConverter(1000, graphASlope, 300);
-                            var stepAirflowDensityGraphA = (300 + Math.Abs(0)) / 4d;
+                            var stepAirflowDensityGsGraphA = (300 + Math.Abs(0)) / 4d;
                             graphATick5 = (300).ToString();
-                            graphATick4 = (0 + (stepAirflowDensityGraphA * 3)).ToString();
-                            graphATick3 = (0 + (stepAirflowDensityGraphA * 2)).ToString();
-                            graphATick2 = (0 + (stepAirflowDensityGraphA * 1)).ToString();
+                            graphATick4 = (0 + (stepAirflowDensityGsGraphA * 3)).ToString();
+                            graphATick3 = (0 + (stepAirflowDensityGsGraphA * 2)).ToString();
+                            graphATick2 = (0 + (stepAirflowDensityGsGraphA * 1)).ToString();
                             graphATick1 = (0).ToString();
                             break;
 
@@ -423,11 +423,11 @@ namespace PriraVex
                             graphAScaler = 25; //(1000 / (40 + Math.Abs(0）)）
                             graphASlope = PointToSlopeConverter(40, 1000, 0, 0);
                             graphAIntercept = YInterceptConverter(1000, graphASlope, 40);
-                            var stepAirflowDensityGraphB = (40 + Math.Abs(0)) / 4d;
+                            var stepAirflowDensityLbMinGraphA = (40 + Math.Abs(0)) / 4d;
                             graphATick5 = (40).ToString();
-                            graphATick4 = (0 + (stepAirflowDensityGraphB * 3)).ToString();
-                            graphATick3 = (0 + (stepAirflowDensityGraphB * 2)).ToString();
-                            graphATick2 = (0 + (stepAirflowDensityGraphB * 1)).ToString();
+                            graphATick4 = (0 + (stepAirflowDensityLbMinGraphA * 3)).ToString();
+                            graphATick3 = (0 + (stepAirflowDensityLbMinGraphA * 2)).ToString();
+                            graphATick2 = (0 + (stepAirflowDensityLbMinGraphA * 1)).ToString();
                             graphATick1 = (0).ToString();
                             break;
                     }
@@ -450,11 +450,11 @@ namespace PriraVex
                             graphAIntercept = YInterceptConverter(1000, graphASlope, 120);
                             // The span is 120 + 40 = 160, so the step is 40 and the labels read
                             // −40, 0, 40, 80, 120.
-                            var stepIatTempGraphA = (120 + Math.Abs(-40)) / 4d;
+                            var stepIatTempCelsiusGraphA = (120 + Math.Abs(-40)) / 4d;
                             graphATick5 = (120).ToString();
-                            graphATick4 = (-40 + (stepIatTempGraphA * 3)).ToString();
-                            graphATick3 = (-40 + (stepIatTempGraphA * 2)).ToString();
-                            graphATick2 = (-40 + (stepIatTempGraphA * 1)).ToString();
+                            graphATick4 = (-40 + (stepIatTempCelsiusGraphA * 3)).ToString();
+                            graphATick3 = (-40 + (stepIatTempCelsiusGraphA * 2)).ToString();
+                            graphATick2 = (-40 + (stepIatTempCelsiusGraphA * 1)).ToString();
                             graphATick1 = (-40).ToString();
                             break;
 
@@ -467,11 +467,11 @@ namespace PriraVex
                             graphAIntercept = YInterceptConverter(1000, graphASlope, 220);
                             // The span is 220 + 40 = 260, so the step is 65 and the labels read
                             // −40, 25, 90, 155, 220.
-                            var stepIatTempGraphB = (220 + Math.Abs(-40)) / 4d;
+                            var stepIatTempFahrenheitGraphA = (220 + Math.Abs(-40)) / 4d;
                             graphATick5 = (220).ToString();
-                            graphATick4 = (-40 + (stepIatTempGraphB * 3)).ToString();
-                            graphATick3 = (-40 + (stepIatTempGraphB * 2)).ToString();
-                            graphATick2 = (-40 + (stepIatTempGraphB * 1)).ToString();
+                            graphATick4 = (-40 + (stepIatTempFahrenheitGraphA * 3)).ToString();
+                            graphATick3 = (-40 + (stepIatTempFahrenheitGraphA * 2)).ToString();
+                            graphATick2 = (-40 + (stepIatTempFahrenheitGraphA * 1)).ToString();
                             graphATick1 = (-40).ToString();
                             break;
                     }
@@ -493,11 +493,11 @@ namespace PriraVex
                             graphAIntercept = YInterceptConverter(1000, graphASlope, 2);
                             // The span is 2 + 1 = 3, so the step is 0.75 and the labels read −1,
                             // −0.25, 0.5, 1.25, 2.
-                            var stepMapGraphA = (2 + Math.Abs(-1)) / 4d;
+                            var stepMapBarGraphA = (2 + Math.Abs(-1)) / 4d;
                             graphATick5 = (2).ToString();
-                            graphATick4 = (-1 + (stepMapGraphA * 3)).ToString();
-                            graphATick3 = (-1 + (stepMapGraphA * 2)).ToString();
-                            graphATick2 = (-1 + (stepMapGraphA * 1)).ToString();
+                            graphATick4 = (-1 + (stepMapBarGraphA * 3)).ToString();
+                            graphATick3 = (-1 + (stepMapBarGraphA * 2)).ToString();
+                            graphATick2 = (-1 + (stepMapBarGraphA * 1)).ToString();
                             graphATick1 = (-1).ToString();
                             break;
                         case PressureUnits.Pa:
@@ -507,11 +507,11 @@ namespace PriraVex
                             graphAIntercept = YInterceptConverter(1000, graphASlope, 200000);
                             // The span is 300000, so the step is 75000 and the labels read
                             // −100000, −25000, 50000, 125000, 200000.
-                            var stepMapGraphB = (200000 + Math.Abs(-100000)) / 4d;
+                            var stepMapPaGraphA = (200000 + Math.Abs(-100000)) / 4d;
                             graphATick5 = (200000).ToString();
-                            graphATick4 = (-100000 + (stepMapGraphB * 3)).ToString();
-                            graphATick3 = (-100000 + (stepMapGraphB * 2)).ToString();
-                            graphATick2 = (-100000 + (stepMapGraphB * 1)).ToString();
+                            graphATick4 = (-100000 + (stepMapPaGraphA * 3)).ToString();
+                            graphATick3 = (-100000 + (stepMapPaGraphA * 2)).ToString();
+                            graphATick2 = (-100000 + (stepMapPaGraphA * 1)).ToString();
                             graphATick1 = (-100000).ToString();
                             break;
                         case PressureUnits.PSI:
@@ -521,11 +521,11 @@ namespace PriraVex
                             graphAIntercept = YInterceptConverter(1000, graphASlope, 30);
                             // The span is 45, so the step is 11.25 and the labels read −15, −3.75,
                             // 7.5, 18.75, 30.
-                            var stepMapGraphC = (30 + Math.Abs(-15)) / 4d;
+                            var stepMapPsiGraphA = (30 + Math.Abs(-15)) / 4d;
                             graphATick5 = (30).ToString();
-                            graphATick4 = (-15 + (stepMapGraphC * 3)).ToString();
-                            graphATick3 = (-15 + (stepMapGraphC * 2)).ToString();
-                            graphATick2 = (-15 + (stepMapGraphC * 1)).ToString();
+                            graphATick4 = (-15 + (stepMapPsiGraphA * 3)).ToString();
+                            graphATick3 = (-15 + (stepMapPsiGraphA * 2)).ToString();
+                            graphATick2 = (-15 + (stepMapPsiGraphA * 1)).ToString();
                             graphATick1 = (-15).ToString();
                             break;
                     }
@@ -544,11 +544,11 @@ namespace PriraVex
                             graphAIntercept = YInterceptConverter(1000, graphASlope, 3);
                             // The range is 0 to 3, so the step is 0.75 and the labels read 0,
                             // 0.75, 1.5, 2.25, 3.
-                            var stepMapgraphA = (3 + Math.Abs(0)) / 4d;
+                            var stepMapAbsoluteBarGraphA = (3 + Math.Abs(0)) / 4d;
                             graphATick5 = (3).ToString();
-                            graphATick4 = (0 + (stepMapgraphA * 3)).ToString();
-                            graphATick3 = (0 + (stepMapgraphA * 2)).ToString();
-                            graphATick2 = (0 + (stepMapgraphA * 1)).ToString();
+                            graphATick4 = (0 + (stepMapAbsoluteBarGraphA * 3)).ToString();
+                            graphATick3 = (0 + (stepMapAbsoluteBarGraphA * 2)).ToString();
+                            graphATick2 = (0 + (stepMapAbsoluteBarGraphA * 1)).ToString();
                             graphATick1 = (0).ToString();
                             break;
                         case PressureUnits.Pa:
@@ -557,11 +557,11 @@ namespace PriraVex
                             graphASlope = PointToSlopeConverter(110000, 1000, 0, 0);
                             graphAIntercept = YInterceptConverter(1000, graphASlope, 110000);
                             // The step is 27500, giving labels 0, 27500, 55000, 82500, 110000.
-                            var stepMapgraphB = (110000 + Math.Abs(0)) / 4d;
+                            var stepMapAbsolutePaGraphA = (110000 + Math.Abs(0)) / 4d;
                             graphATick5 = (110000).ToString();
-                            graphATick4 = (0 + (stepMapgraphB * 3)).ToString();
-                            graphATick3 = (0 + (stepMapgraphB * 2)).ToString();
-                            graphATick2 = (0 + (stepMapgraphB * 1)).ToString();
+                            graphATick4 = (0 + (stepMapAbsolutePaGraphA * 3)).ToString();
+                            graphATick3 = (0 + (stepMapAbsolutePaGraphA * 2)).ToString();
+                            graphATick2 = (0 + (stepMapAbsolutePaGraphA * 1)).ToString();
                             graphATick1 = (0).ToString();
                             break;
                         case PressureUnits.PSI:
@@ -570,11 +570,11 @@ namespace PriraVex
                             graphASlope = PointToSlopeConverter(45, 1000, 0, 0);
                             graphAIntercept = YInterceptConverter(1000, graphASlope, 45);
                             // The step is 11.25, giving labels 0, 11.25, 22.5, 33.75, 45.
-                            var stepMapgraphC = (45 + Math.Abs(0)) / 4d;
+                            var stepMapAbsolutePsiGraphA = (45 + Math.Abs(0)) / 4d;
                             graphATick5 = (45).ToString();
-                            graphATick4 = (0 + (stepMapgraphC * 3)).ToString();
-                            graphATick3 = (0 + (stepMapgraphC * 2)).ToString();
-                            graphATick2 = (0 + (stepMapgraphC * 1)).ToString();
+                            graphATick4 = (0 + (stepMapAbsolutePsiGraphA * 3)).ToString();
+                            graphATick3 = (0 + (stepMapAbsolutePsiGraphA * 2)).ToString();
+                            graphATick2 = (0 + (stepMapAbsolutePsiGraphA * 1)).ToString();
                             graphATick1 = (0).ToString();
                             break;
                     }
@@ -595,11 +595,11 @@ namespace PriraVex
                             graphASlope = PointToSlopeConverter(3, 1000, 0, 0);
                             graphAIntercept = YInterceptConverter(1000, graphASlope, 3);
                             // The range is 0 to 3 bar, so the step is 0.75.
-                            var stepBapgraphA = (3 + Math.Abs(0)) / 4d;
+                            var stepBapBarGraphA = (3 + Math.Abs(0)) / 4d;
                             graphATick5 = (3).ToString();
-                            graphATick4 = (0 + (stepBapgraphA * 3)).ToString();
-                            graphATick3 = (0 + (stepBapgraphA * 2)).ToString();
-                            graphATick2 = (0 + (stepBapgraphA * 1)).ToString();
+                            graphATick4 = (0 + (stepBapBarGraphA * 3)).ToString();
+                            graphATick3 = (0 + (stepBapBarGraphA * 2)).ToString();
+                            graphATick2 = (0 + (stepBapBarGraphA * 1)).ToString();
                             graphATick1 = (0).ToString();
                             break;
                         case PressureUnits.Pa:
@@ -609,15 +609,15 @@ namespace PriraVex
                             graphAScaler = 0.008333333333333333;
                             graphASlope = PointToSlopeConverter(120000, 1000, 0, 0);
                             graphAIntercept = YInterceptConverter(1000, graphASlope, 120000);
-                            var stepBapgraphB = (120000 + Math.Abs(0)) / 4d;
+                            var stepBapPaGraphA = (120000 + Math.Abs(0)) / 4d;
                             // Labels here are shown in thousands with a "k" suffix. The step is
                             // 30000 and × 0.001 gives 0k, 30k, 60k, 90k, 120k. Tick 5 is written
                             // directly as 120 rather than computed, so it must change with the
                             // range.
                             graphATick5 = ((120) + "k");
-                            graphATick4 = (((0 + (stepBapgraphB * 3)) * 0.001) + "k");
-                            graphATick3 = (((0 + (stepBapgraphB * 2)) * 0.001) + "k");
-                            graphATick2 = (((0 + (stepBapgraphB * 1)) * 0.001) + "k");
+                            graphATick4 = (((0 + (stepBapPaGraphA * 3)) * 0.001) + "k");
+                            graphATick3 = (((0 + (stepBapPaGraphA * 2)) * 0.001) + "k");
+                            graphATick2 = (((0 + (stepBapPaGraphA * 1)) * 0.001) + "k");
                             graphATick1 = 0 + "k";
                             break;
                         case PressureUnits.PSI:
@@ -628,11 +628,11 @@ namespace PriraVex
                             graphASlope = PointToSlopeConverter(45, 1000, 0, 0);
                             graphAIntercept = YInterceptConverter(1000, graphASlope, 45);
                             // The range is 0 to 45 PSI, so the step is 11.25.
-                            var stepBapgraphC = (45 + Math.Abs(0)) / 4d;
+                            var stepBapPsiGraphA = (45 + Math.Abs(0)) / 4d;
                             graphATick5 = (45).ToString();
-                            graphATick4 = (0 + (stepBapgraphC * 3)).ToString();
-                            graphATick3 = (0 + (stepBapgraphC * 2)).ToString();
-                            graphATick2 = (0 + (stepBapgraphC * 1)).ToString();
+                            graphATick4 = (0 + (stepBapPsiGraphA * 3)).ToString();
+                            graphATick3 = (0 + (stepBapPsiGraphA * 2)).ToString();
+                            graphATick2 = (0 + (stepBapPsiGraphA * 1)).ToString();
                             graphATick1 = (0).ToString();
                             break;
                     }
@@ -847,11 +847,11 @@ namespace PriraVex
                     graphASlope = PointToSlopeConverter(5, 1000, 0, 0);
                     graphAIntercept = YInterceptConverter(1000, graphASlope, 5);
                     // 0–5 V range with a 1.25 V step.
-                    var stepThrottlevGraphA = (5 + Math.Abs(0)) / 4d;
+                    var stepThrottleVoltsGraphA = (5 + Math.Abs(0)) / 4d;
                     graphATick5 = (5).ToString();
-                    graphATick4 = (0 + (stepThrottlevGraphA * 3)).ToString();
-                    graphATick3 = (0 + (stepThrottlevGraphA * 2)).ToString();
-                    graphATick2 = (0 + (stepThrottlevGraphA * 1)).ToString();
+                    graphATick4 = (0 + (stepThrottleVoltsGraphA * 3)).ToString();
+                    graphATick3 = (0 + (stepThrottleVoltsGraphA * 2)).ToString();
+                    graphATick2 = (0 + (stepThrottleVoltsGraphA * 1)).ToString();
                     graphATick1 = (0).ToString();
                     break;
 
@@ -1008,11 +1008,11 @@ namespace PriraVex
                     graphAScaler = 500; //(1000 / (2 + Math.Abs(0))))
                     graphASlope = PointToSlopeConverter(2, 1000, 0, 0);
                     graphAIntercept = YInterceptConverter(1000, graphASlope, 2);
-                    var stepWbo2lGraphA = (2 + Math.Abs(0)) / 4d;
+                    var stepWbo2LambdaGraphA = (2 + Math.Abs(0)) / 4d;
                     graphATick5 = (2).ToString();
-                    graphATick4 = (0 + (stepWbo2lGraphA * 3)).ToString();
-                    graphATick3 = (0 + (stepWbo2lGraphA * 2)).ToString();
-                    graphATick2 = (0 + (stepWbo2lGraphA * 1)).ToString();
+                    graphATick4 = (0 + (stepWbo2LambdaGraphA * 3)).ToString();
+                    graphATick3 = (0 + (stepWbo2LambdaGraphA * 2)).ToString();
+                    graphATick2 = (0 + (stepWbo2LambdaGraphA * 1)).ToString();
                     graphATick1 = (0).ToString();
                     break;
 
@@ -1024,11 +1024,11 @@ namespace PriraVex
                     graphAScaler = 166.66666666666666; //(1000 / (6 + Math.Abs(0))))
                     graphASlope = PointToSlopeConverter(6, 1000, 0, 0);
                     graphAIntercept = YInterceptConverter(1000, graphASlope, 6);
-                    var stepIdGraphA = (6 + Math.Abs(0)) / 4d;
+                    var stepIgnitionDwellGraphA = (6 + Math.Abs(0)) / 4d;
                     graphATick5 = (6).ToString();
-                    graphATick4 = (0 + (stepIdGraphA * 3)).ToString();
-                    graphATick3 = (0 + (stepIdGraphA * 2)).ToString();
-                    graphATick2 = (0 + (stepIdGraphA * 1)).ToString();
+                    graphATick4 = (0 + (stepIgnitionDwellGraphA * 3)).ToString();
+                    graphATick3 = (0 + (stepIgnitionDwellGraphA * 2)).ToString();
+                    graphATick2 = (0 + (stepIgnitionDwellGraphA * 1)).ToString();
                     graphATick1 = (0).ToString();
                     break;
 

@@ -655,12 +655,12 @@ namespace PriraVex
                                 graphDScaler = (1000.0 / 45);
                                 graphDSlope = PointToSlopeConverter(45.0, 1000, 0.0, 0.0);
                                 graphDIntercept = YInterceptConverter(1000.0, graphDSlope, 45.0);
-                                int desiredTicksBAPPa = 4; // 4
-                                double tickIntervalBAPPa = ((Math.Abs(45.0) + Math.Abs(0.0)) / desiredTicksBAPPa);
+                                int desiredTicksBAPPsi = 4; // 4
+                                double tickIntervalBAPPsi = ((Math.Abs(45.0) + Math.Abs(0.0)) / desiredTicksBAPPsi);
                                 graphDTick5 = 45.0.ToString();
-                                graphDTick4 = (0.0 + (tickIntervalBAPPa * 3.0)).ToString();
-                                graphDTick3 = (0.0 + (tickIntervalBAPPa * 2.0)).ToString();
-                                graphDTick2 = (0.0 + (tickIntervalBAPPa * 1.0)).ToString();
+                                graphDTick4 = (0.0 + (tickIntervalBAPPsi * 3.0)).ToString();
+                                graphDTick3 = (0.0 + (tickIntervalBAPPsi * 2.0)).ToString();
+                                graphDTick2 = (0.0 + (tickIntervalBAPPsi * 1.0)).ToString();
                                 graphDTick1 = (0.0).ToString();
                                 break;
                             }
@@ -673,12 +673,12 @@ namespace PriraVex
                                 graphDScaler = (333.3333333333333);
                                 graphDSlope = PointToSlopeConverter(3.0, 1000, 0.0, 0.0);
                                 graphDIntercept = YInterceptConverter(1000.0, graphDSlope, 3.0);
-                                int desiredTicksBAPPa = 4; // 4
-                                double tickIntervalBAPPa = ((Math.Abs(3.0) + Math.Abs(0.0)) / desiredTicksBAPPa);
+                                int desiredTicksBAPBar = 4; // 4
+                                double tickIntervalBAPBar = ((Math.Abs(3.0) + Math.Abs(0.0)) / desiredTicksBAPBar);
                                 graphDTick5 = 3.0.ToString();
-                                graphDTick4 = (0.0 + (tickIntervalBAPPa * 3.0)).ToString();
-                                graphDTick3 = (0.0 + (tickIntervalBAPPa * 2.0)).ToString();
-                                graphDTick2 = (0.0 + (tickIntervalBAPPa * 1.0)).ToString();
+                                graphDTick4 = (0.0 + (tickIntervalBAPBar * 3.0)).ToString();
+                                graphDTick3 = (0.0 + (tickIntervalBAPBar * 2.0)).ToString();
+                                graphDTick2 = (0.0 + (tickIntervalBAPBar * 1.0)).ToString();
                                 graphDTick1 = (0.0).ToString();
                                 break;
                             }

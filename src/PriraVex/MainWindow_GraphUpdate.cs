@@ -41,7 +41,7 @@ namespace PriraVex
                     // With a zero bottom the span is just the top value. Ticks are 0, 17.5, 35,
                     // 52.5, 70.
                     graphBRange = 70.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (Double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     // Tick strings use ToString with the current culture, so fractional ticks such
                     // as 17.5 show that culture's decimal separator.
                     graphBTick5 = 70.ToString();
@@ -59,7 +59,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(15, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 15);
                     graphBRange = 15.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = 15.ToString();
                     graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                     graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -78,7 +78,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(1000, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 1000);
                     graphBRange = 1000.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     // Empty strings leave the top and bottom ticks blank. Only the middle
                     // positions carry the state names.
                     graphBTick5 = "";
@@ -97,7 +97,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(60, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 60);
                     graphBRange = 60.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = 60.ToString();
                     graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                     graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -113,7 +113,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(100, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 100);
                     graphBRange = 100.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = 100.ToString();
                     graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                     graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -141,7 +141,7 @@ namespace PriraVex
                             // Span is 125 + 40 = 165, and each quarter is 41.25. Ticks are -40,
                             // 1.25, 42.5, 83.75, 125.
                             graphBRange = 125.0 + Math.Abs(-40.0);
-                            graphBRangeDiv4 = (double)graphBRange / 4;
+                            graphBRangeDiv4 = graphBRange / 4;
                             graphBTick5 = 125.ToString();
                             graphBTick4 = (-40 + graphBRangeDiv4 * 3).ToString();
                             graphBTick3 = (-40 + graphBRangeDiv4 * 2).ToString();
@@ -161,7 +161,7 @@ namespace PriraVex
                             // Span is 260 + 40 = 300, and each quarter is 75. Ticks are -40, 35,
                             // 110, 185, 260.
                             graphBRange = 260.0 + Math.Abs(-40.0);
-                            graphBRangeDiv4 = (double)graphBRange / 4;
+                            graphBRangeDiv4 = graphBRange / 4;
                             graphBTick5 = 260.ToString();
                             graphBTick4 = (-40 + graphBRangeDiv4 * 3).ToString();
                             graphBTick3 = (-40 + graphBRangeDiv4 * 2).ToString();
@@ -183,7 +183,7 @@ namespace PriraVex
                             graphBSlope = PointToSlopeConverter(7, 1000, 0, 0);
                             graphBIntercept = YInterceptConverter(1000, graphBSlope, 7);
                             graphBRange = 7.0 + Math.Abs(0);
-                            graphBRangeDiv4 = (double)graphBRange / 4;
+                            graphBRangeDiv4 = graphBRange / 4;
                             graphBTick5 = 7.ToString();
                             graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                             graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -198,7 +198,7 @@ namespace PriraVex
                             graphBSlope = PointToSlopeConverter(700000, 1000, 0, 0);
                             graphBIntercept = YInterceptConverter(1000, graphBSlope, 700000);
                             graphBRange = 700000.0 + Math.Abs(0);
-                            graphBRangeDiv4 = (double)graphBRange / 4;
+                            graphBRangeDiv4 = graphBRange / 4;
                             graphBTick5 = 700000.ToString();
                             graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                             graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -212,7 +212,7 @@ namespace PriraVex
                             graphBSlope = PointToSlopeConverter(100, 1000, 0, 0);
                             graphBIntercept = YInterceptConverter(1000, graphBSlope, 100);
                             graphBRange = 100.0 + Math.Abs(0);
-                            graphBRangeDiv4 = (double)graphBRange / 4;
+                            graphBRangeDiv4 = graphBRange / 4;
                             graphBTick5 = 100.ToString();
                             graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                             graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -232,7 +232,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(1000, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 1000);
                     graphBRange = 1000.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = "";
                     // The state names sit at the tick positions a quarter, a half and three
                     // quarters up the 0 to 1000 axis.
@@ -250,7 +250,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(5, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 5);
                     graphBRange = 5.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = 5.ToString();
                     graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                     graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -265,7 +265,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(5, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 5);
                     graphBRange = 5.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = 5.ToString();
                     graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                     graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -298,7 +298,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(8, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 8);
                     graphBRange = 8.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = 8.ToString();
                     graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                     graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -314,7 +314,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(5, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 5);
                     graphBRange = 5.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = 5.ToString();
                     graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                     graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -335,7 +335,7 @@ namespace PriraVex
                             graphBSlope = PointToSlopeConverter(10, 1000, 0, 0);
                             graphBIntercept = YInterceptConverter(1000, graphBSlope, 10);
                             graphBRange = 10.0 + Math.Abs(0);
-                            graphBRangeDiv4 = (double)graphBRange / 4;
+                            graphBRangeDiv4 = graphBRange / 4;
                             graphBTick5 = 10.ToString();
                             graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                             graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -351,7 +351,7 @@ namespace PriraVex
                             graphBSlope = PointToSlopeConverter(500, 1000, 0, 0);
                             graphBIntercept = YInterceptConverter(1000, graphBSlope, 500);
                             graphBRange = 500.0 + Math.Abs(0);
-                            graphBRangeDiv4 = (double)graphBRange / 4;
+                            graphBRangeDiv4 = graphBRange / 4;
                             graphBTick5 = 500.ToString();
                             graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                             graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -372,7 +372,7 @@ namespace PriraVex
                             graphBSlope = PointToSlopeConverter(300, 1000, 0, 0);
                             graphBIntercept = YInterceptConverter(1000, graphBSlope, 300);
                             graphBRange = 300.0 + Math.Abs(0);
-                            graphBRangeDiv4 = (double)graphBRange / 4;
+                            graphBRangeDiv4 = graphBRange / 4;
                             graphBTick5 = 300.ToString();
                             graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                             graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -386,7 +386,7 @@ namespace PriraVex
                             graphBSlope = PointToSlopeConverter(40, 1000, 0, 0);
                             graphBIntercept = YInterceptConverter(1000, graphBSlope, 40);
                             graphBRange = 40.0 + Math.Abs(0);
-                            graphBRangeDiv4 = (double)graphBRange / 4;
+                            graphBRangeDiv4 = graphBRange / 4;
                             graphBTick5 = 40.ToString();
                             graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                             graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -412,7 +412,7 @@ namespace PriraVex
                             // Span is 120 + 40 = 160, and each quarter is 40. Ticks are -40, 0,
                             // 40, 80, 120.
                             graphBRange = 120.0 + Math.Abs(-40.0);
-                            graphBRangeDiv4 = (double)graphBRange / 4.0;
+                            graphBRangeDiv4 = graphBRange / 4.0;
                             graphBTick5 = 120.ToString();
                             graphBTick4 = (-40 + graphBRangeDiv4 * 3).ToString();
                             graphBTick3 = (-40 + graphBRangeDiv4 * 2).ToString();
@@ -430,7 +430,7 @@ namespace PriraVex
                             // Span is 220 + 40 = 260, and each quarter is 65. Ticks are -40, 25,
                             // 90, 155, 220.
                             graphBRange = 220.0 + Math.Abs(-40.0);
-                            graphBRangeDiv4 = (double)graphBRange / 4.0;
+                            graphBRangeDiv4 = graphBRange / 4.0;
                             graphBTick5 = 220.ToString();
                             graphBTick4 = (-40 + graphBRangeDiv4 * 3).ToString();
                             graphBTick3 = (-40 + graphBRangeDiv4 * 2).ToString();
@@ -454,7 +454,7 @@ namespace PriraVex
                             // Span is 2 + 1 = 3, and each quarter is 0.75. Ticks are -1, -0.25,
                             // 0.5, 1.25, 2.
                             graphBRange = 2.0 + Math.Abs(-1);
-                            graphBRangeDiv4 = (double)graphBRange / 4;
+                            graphBRangeDiv4 = graphBRange / 4;
                             graphBTick5 = 2.ToString();
                             graphBTick4 = (-1 + graphBRangeDiv4 * 3).ToString();
                             graphBTick3 = (-1 + graphBRangeDiv4 * 2).ToString();
@@ -470,7 +470,7 @@ namespace PriraVex
                             // Span is 300000, and each quarter is 75000. Ticks are -100000,
                             // -25000, 50000, 125000, 200000.
                             graphBRange = 200000.0 + Math.Abs(-100000);
-                            graphBRangeDiv4 = (double)graphBRange / 4;
+                            graphBRangeDiv4 = graphBRange / 4;
                             graphBTick5 = 200000.ToString();
                             graphBTick4 = (-100000 + graphBRangeDiv4 * 3).ToString();
                             graphBTick3 = (-100000 + graphBRangeDiv4 * 2).ToString();
@@ -486,7 +486,7 @@ namespace PriraVex
                             // Span is 30 + 15 = 45, and each quarter is 11.25. Ticks are -15,
                             // -3.75, 7.5, 18.75, 30.
                             graphBRange = 30.0 + Math.Abs(-15);
-                            graphBRangeDiv4 = (double)graphBRange / 4;
+                            graphBRangeDiv4 = graphBRange / 4;
                             graphBTick5 = 30.ToString();
                             graphBTick4 = (-15 + graphBRangeDiv4 * 3).ToString();
                             graphBTick3 = (-15 + graphBRangeDiv4 * 2).ToString();
@@ -507,7 +507,7 @@ namespace PriraVex
                             graphBSlope = PointToSlopeConverter(3, 1000, 0, 0);
                             graphBIntercept = YInterceptConverter(1000, graphBSlope, 3);
                             graphBRange = 3.0 + Math.Abs(0);
-                            graphBRangeDiv4 = (double)graphBRange / 4;
+                            graphBRangeDiv4 = graphBRange / 4;
                             graphBTick5 = 3.ToString();
                             graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                             graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -521,7 +521,7 @@ namespace PriraVex
                             graphBSlope = PointToSlopeConverter(110000, 1000, 0, 0);
                             graphBIntercept = YInterceptConverter(1000, graphBSlope, 110000);
                             graphBRange = 110000.0 + Math.Abs(0);
-                            graphBRangeDiv4 = (double)graphBRange / 4;
+                            graphBRangeDiv4 = graphBRange / 4;
                             graphBTick5 = 110000.ToString();
                             graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                             graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -535,7 +535,7 @@ namespace PriraVex
                             graphBSlope = PointToSlopeConverter(45, 1000, 0, 0);
                             graphBIntercept = YInterceptConverter(1000, graphBSlope, 45);
                             graphBRange = 45.0 + Math.Abs(0);
-                            graphBRangeDiv4 = (double)graphBRange / 4;
+                            graphBRangeDiv4 = graphBRange / 4;
                             graphBTick5 = 45.ToString();
                             graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                             graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -558,7 +558,7 @@ namespace PriraVex
                             graphBSlope = PointToSlopeConverter(3, 1000, 0, 0);
                             graphBIntercept = YInterceptConverter(1000, graphBSlope, 3);
                             graphBRange = 3.0 + Math.Abs(0);
-                            graphBRangeDiv4 = (double)graphBRange / 4;
+                            graphBRangeDiv4 = graphBRange / 4;
                             graphBTick5 = 3.ToString();
                             graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                             graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -574,7 +574,7 @@ namespace PriraVex
                             graphBSlope = PointToSlopeConverter(120000, 1000, 0, 0);
                             graphBIntercept = YInterceptConverter(1000, graphBSlope, 120000);
                             graphBRange = 120000.0 + Math.Abs(0);
-                            graphBRangeDiv4 = (double)graphBRange / 4;
+                            graphBRangeDiv4 = graphBRange / 4;
                             // Labels in this case are shortened to thousands with a "k" suffix.
                             // The top tick is written as 120 to match 120000 Pa.
                             graphBTick5 = 120.ToString() + "k";
@@ -595,7 +595,7 @@ namespace PriraVex
                             graphBSlope = PointToSlopeConverter(45, 1000, 0, 0);
                             graphBIntercept = YInterceptConverter(1000, graphBSlope, 45);
                             graphBRange = 45.0 + Math.Abs(0);
-                            graphBRangeDiv4 = (double)graphBRange / 4;
+                            graphBRangeDiv4 = graphBRange / 4;
                             graphBTick5 = 45.ToString();
                             graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                             graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -612,7 +612,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(70, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 70);
                     graphBRange = 70.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = 70.ToString();
                     graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                     graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -628,7 +628,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(8000, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 8000);
                     graphBRange = 8000.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     // The units read "x1000", so ticks are divided by 1000. A quarter is 2000,
                     // giving 8, 6, 4, 2, 0. The top is written as 8 to match.
                     graphBTick5 = 8.ToString();
@@ -645,7 +645,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(100, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 100);
                     graphBRange = 100.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = 100.ToString();
                     graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                     graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -660,7 +660,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(8000, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 8000);
                     graphBRange = 8000.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = 8.ToString();
                     graphBTick4 = ((0 + graphBRangeDiv4 * 3) / 1000).ToString();
                     graphBTick3 = ((0 + graphBRangeDiv4 * 2) / 1000).ToString();
@@ -676,7 +676,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(2, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 2);
                     graphBRange = 2.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = 2.ToString();
                     graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                     graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -692,7 +692,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(12, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 12);
                     graphBRange = 12.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = 12.ToString();
                     graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                     graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -708,7 +708,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(18, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 18);
                     graphBRange = 18.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = 18.ToString();
                     graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                     graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -731,7 +731,7 @@ namespace PriraVex
                         graphBSlope = PointToSlopeConverter(220, 1000, -40, 0);
                         graphBIntercept = YInterceptConverter(1000, graphBSlope, 220);
                         graphBRange = 220.0 + Math.Abs(-40.0);
-                        graphBRangeDiv4 = (double)graphBRange / 4.0;
+                        graphBRangeDiv4 = graphBRange / 4.0;
                         graphBTick5 = 220.ToString();
                         graphBTick4 = (-40 + graphBRangeDiv4 * 3).ToString();
                         graphBTick3 = (-40 + graphBRangeDiv4 * 2).ToString();
@@ -748,7 +748,7 @@ namespace PriraVex
                         graphBSlope = PointToSlopeConverter(120, 1000, -40, 0);
                         graphBIntercept = YInterceptConverter(1000, graphBSlope, 120);
                         graphBRange = 120.0 + Math.Abs(-40.0);
-                        graphBRangeDiv4 = (double)graphBRange / 4.0;
+                        graphBRangeDiv4 = graphBRange / 4.0;
                         graphBTick5 = 120.ToString();
                         graphBTick4 = (-40 + graphBRangeDiv4 * 3).ToString();
                         graphBTick3 = (-40 + graphBRangeDiv4 * 2).ToString();
@@ -769,7 +769,7 @@ namespace PriraVex
                         graphBSlope = PointToSlopeConverter(220, 1000, -40, 0);
                         graphBIntercept = YInterceptConverter(1000, graphBSlope, 220);
                         graphBRange = 220.0 + Math.Abs(-40.0);
-                        graphBRangeDiv4 = (double)graphBRange / 4.0;
+                        graphBRangeDiv4 = graphBRange / 4.0;
                         graphBTick5 = 220.ToString();
                         graphBTick4 = (-40 + graphBRangeDiv4 * 3).ToString();
                         graphBTick3 = (-40 + graphBRangeDiv4 * 2).ToString();
@@ -785,7 +785,7 @@ namespace PriraVex
                         graphBSlope = PointToSlopeConverter(120, 1000, -40, 0);
                         graphBIntercept = YInterceptConverter(1000, graphBSlope, 120);
                         graphBRange = 120.0 + Math.Abs(-40.0);
-                        graphBRangeDiv4 = (double)graphBRange / 4.0;
+                        graphBRangeDiv4 = graphBRange / 4.0;
                         graphBTick5 = 120.ToString();
                         graphBTick4 = (-40 + graphBRangeDiv4 * 3).ToString();
                         graphBTick3 = (-40 + graphBRangeDiv4 * 2).ToString();
@@ -803,7 +803,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(1000, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 1000);
                     graphBRange = 1000.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = "";
                     // The three state labels sit at 750, 500 and 250 on the 0 to 1000 axis.
                     graphBTick4 = "FT";
@@ -819,7 +819,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(5, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 5);
                     graphBRange = 5.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = 5.ToString();
                     graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                     graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -837,7 +837,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(500, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 500);
                     graphBRange = 500.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = 500.ToString();
                     graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                     graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -854,7 +854,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(500, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 500);
                     graphBRange = 500.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = 500.ToString();
                     graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                     graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -872,7 +872,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(260, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 260);
                     graphBRange = 260.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = 260.ToString();
                     graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                     graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -889,7 +889,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(1000, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 1000);
                     graphBRange = 1000.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = "";
                     graphBTick4 = "Turbo";
                     graphBTick3 = "NA";
@@ -907,7 +907,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(50, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 50);
                     graphBRange = 50.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = 50.ToString();
                     graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                     graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -925,7 +925,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(2000, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 2000);
                     graphBRange = 2000.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = 2000.ToString();
                     graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                     graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -942,7 +942,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(1000, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 1000);
                     graphBRange = 1000.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = "";
                     graphBTick4 = "";
                     graphBTick3 = "Rich";
@@ -958,7 +958,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(20, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 20);
                     graphBRange = 20.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = 20.ToString();
                     graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                     graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -974,7 +974,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(2, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 2);
                     graphBRange = 2.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = 2.ToString();
                     graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                     graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -990,7 +990,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(6, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 6);
                     graphBRange = 6.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = 6.ToString();
                     graphBTick4 = (0 + graphBRangeDiv4 * 3).ToString();
                     graphBTick3 = (0 + graphBRangeDiv4 * 2).ToString();
@@ -1007,7 +1007,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(1000, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 1000);
                     graphBRange = 1000.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = "";
                     // Only the upper two state positions, 750 and 500, are labelled for this
                     // reading.
@@ -1026,7 +1026,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(1000, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 1000);
                     graphBRange = 1000.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = "";
                     // The mode names are shown as tick text. They are not values on the axis.
                     graphBTick4 = "28";
@@ -1044,7 +1044,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(1000, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 1000);
                     graphBRange = 1000.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = "";
                     graphBTick4 = "ON";
                     graphBTick3 = "OFF";
@@ -1061,7 +1061,7 @@ namespace PriraVex
                     graphBSlope = PointToSlopeConverter(1000, 1000, 0, 0);
                     graphBIntercept = YInterceptConverter(1000, graphBSlope, 1000);
                     graphBRange = 1000.0 + Math.Abs(0);
-                    graphBRangeDiv4 = (double)graphBRange / 4;
+                    graphBRangeDiv4 = graphBRange / 4;
                     graphBTick5 = "";
                     graphBTick4 = "Inst.";
                     graphBTick3 = "Rem.";
