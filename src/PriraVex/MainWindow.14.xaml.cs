@@ -866,7 +866,7 @@ namespace PriraVex
 
         private void UpdateAuxInputVolts(string payload)
         {
-            float afmAfAuxVotsDouble = 0;
+            float afmAfAuxVoltsAverage = 0;
 
             if (displayNa != true)
             {
@@ -884,7 +884,7 @@ namespace PriraVex
                     UpdateAuxInputVoltsQueue.Dequeue();
                 }
                 //Average Aux Input Volts
-                afmAfAuxVotsDouble = (UpdateAuxInputVoltsQueue.Sum()) / (UpdateAuxInputVoltsQueue.Count);
+                afmAfAuxVoltsAverage = (UpdateAuxInputVoltsQueue.Sum()) / (UpdateAuxInputVoltsQueue.Count);
             }
             else
             {
@@ -896,10 +896,10 @@ namespace PriraVex
         
             // The string is compared at display precision, so changes smaller than 0.001 V do not
             // refresh the stored value.
-            if (lastAfmAfAuxVoltsString != afmAfAuxVotsDouble.ToString("0.000"))
+            if (lastAfmAfAuxVoltsString != afmAfAuxVoltsAverage.ToString("0.000"))
             {
-                lastAfmAfAuxVoltsString = afmAfAuxVotsDouble.ToString("0.000");
-                lastAfmAfAuxVoltsDouble = afmAfAuxVotsDouble;
+                lastAfmAfAuxVoltsString = afmAfAuxVoltsAverage.ToString("0.000");
+                lastAfmAfAuxVoltsDouble = afmAfAuxVoltsAverage;
             }
         }
 

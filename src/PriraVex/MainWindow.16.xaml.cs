@@ -25,10 +25,10 @@ namespace PriraVex
 
         private void UpdateDmeReset_Count(string payload)
         {
-            int tempInt = 0;
+            int resetCount = 0;
 
             // A payload that is not an integer is ignored and the last count is kept.
-            try { tempInt = Convert.ToInt32(payload); }
+            try { resetCount = Convert.ToInt32(payload); }
             catch { return; }
 
             // While no signal is shown, the invalid text replaces the count even when the payload
@@ -39,9 +39,9 @@ namespace PriraVex
                 return;
             }
 
-            if (lastDmeResetCountString == tempInt.ToString("0")) return;
+            if (lastDmeResetCountString == resetCount.ToString("0")) return;
 
-            lastDmeResetCountString = tempInt.ToString("0");
+            lastDmeResetCountString = resetCount.ToString("0");
         }
 
         private void UpdateChip24or28PinMode(string payload)
@@ -199,17 +199,17 @@ namespace PriraVex
 
         private void ElmUpdateAirIntakeTemperature(string payload)
         {
-            int tempIat = 0;
+            int iatCelsius = 0;
 
-            try { tempIat = Convert.ToInt16(payload); }
+            try { iatCelsius = Convert.ToInt16(payload); }
             catch { return; }
 
             // iatIncrement is added to every parsed reading before it is compared or stored.
-            tempIat += iatIncrement;
+            iatCelsius += iatIncrement;
 
-            if (elmIatIncelciusString == tempIat.ToString()) return;
+            if (elmIatIncelciusString == iatCelsius.ToString()) return;
 
-            elmIatIncelciusString = tempIat.ToString();
+            elmIatIncelciusString = iatCelsius.ToString();
         }
 
         /// <summary>
@@ -219,25 +219,25 @@ namespace PriraVex
         /// </summary>
         private void ElmUpdateMafGramsSecond(string payload)
         {
-            double tempMafGramsSec = 0.0;
+            double mafGramsSec = 0.0;
 
-            try { tempMafGramsSec = Convert.ToDouble(payload); }
+            try { mafGramsSec = Convert.ToDouble(payload); }
             catch { return; }
 
             // The queue holds at most ElmMafAvrageStackSize samples, dropping the oldest before
             // adding, so the running average covers only the latest readings.
             if (ElmMafAvrageingQueue.Count == ElmMafAvrageStackSize) ElmMafAvrageingQueue.Dequeue();
-            ElmMafAvrageingQueue.Enqueue(tempMafGramsSec);
+            ElmMafAvrageingQueue.Enqueue(mafGramsSec);
 
             mafRunningAverage = (Enumerable.Average(ElmMafAvrageingQueue));
 
-            elmMafGramsSecondString = tempMafGramsSec.ToString("0.00");
+            elmMafGramsSecondString = mafGramsSec.ToString("0.00");
 
             //Convert value to the ideal gas law.
             //    P*V = n*R*T
 
             //convert our mass to mols  MASS / 28.97  
-            double molesOfAir = tempMafGramsSec / 28.97;        //28.97g/mol
+            double molesOfAir = mafGramsSec / 28.97;        //28.97g/mol
 
             //units in Joules
             double rGasConstant = 8.31446261815324;             //J K-1 mol-1

@@ -78,10 +78,10 @@ namespace PriraVex
             GraphSetDefaultGraphSelections();       //Set and/or upadte display formatting for selected configuration.
 
 
-            string xx = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            xx = xx.Remove(xx.Length - 2);
-            PriraVexVersionLabel.Content = xx;
-            log.Info("PriraVex Verion: " + xx);
+            string version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
+            version = version.Remove(version.Length - 2);
+            PriraVexVersionLabel.Content = version;
+            log.Info("PriraVex Verion: " + version);
 
             // ItemsSource is assigned before SelectedIndex, so the saved index refers to items
             // that already exist.
