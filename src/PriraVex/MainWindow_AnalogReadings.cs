@@ -1,15 +1,9 @@
-using CsvHelper;
 using PriraVex_Application.Properties;
-using FTD2XX_NET;
-using log4net;
-using RealTimeGraphX.WPF;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Threading;
 
 namespace PriraVex
 {

@@ -1,17 +1,5 @@
-using System;
-using System.Collections.Generic;
 using System.ComponentModel;
-using System.Diagnostics;
-using System.IO.Ports;
-using System.Linq;
 using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Threading;
-using PriraVex_Application;
-using FTD2XX_NET;
-using System.Xml; using System.Xml.Serialization; using System.Net; 
-using RealTimeGraphX.DataPoints;
-using CsvHelper;
 
 namespace PriraVex
 {

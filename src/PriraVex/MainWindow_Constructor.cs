@@ -1,18 +1,9 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using System.Windows;
-using System.Windows.Controls;
 using System.Windows.Threading;
 using System.ComponentModel;
-using log4net;
 using PriraVex.Models.ObdInterface;
 using System.Reflection;
-using RealTimeGraphX.WPF;
-using System.CodeDom.Compiler;
 using System.Windows.Markup;
-using System.Windows.Media.Animation;
-using System.Windows.Media.Effects;
 
 namespace PriraVex
 {

@@ -1,25 +1,11 @@
 using System;
 using System.ComponentModel;
-using System.Runtime.CompilerServices;
-using System.Runtime.InteropServices.ComTypes;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
-using System.Windows.Media.Media3D;
-using System.IO.Ports;
 using System.Diagnostics;
-using System.Resources;
-using System.Collections.Generic;
-using FTD2XX_NET;
-using Microsoft.Win32;
-using System.Timers;
-using System.IO.Compression;
-using System.Net.NetworkInformation;
 using System.Linq;
-using System.Windows.Threading;
-using CsvHelper;
-using CsvHelper.Configuration;
 
 namespace PriraVex {
     /// <summary>

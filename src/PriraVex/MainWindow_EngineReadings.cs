@@ -1,27 +1,9 @@
-using CsvHelper;
-using FTD2XX_NET;
-using log4net;
-using RealTimeGraphX.WPF;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Diagnostics;
-using System.IO;
-using System.IO.Ports;
 using System.Linq;
-using System.Runtime.Remoting.Messaging;
-using System.Security.Cryptography;
 using System.Text.RegularExpressions;
-using System.Windows;
-using System.Windows.Controls;
 using System.Windows.Media;
-using System.Windows.Markup;
-using Application = System.Windows.Application;
-using Clipboard = System.Windows.Clipboard;
-using Color = System.Windows.Media.Color;
-using ColorConverter = System.Windows.Media.ColorConverter;
-using File = System.IO.File;
-using MessageBox = System.Windows.MessageBox;
 
 namespace PriraVex
 {

@@ -1,17 +1,9 @@
-using log4net;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using System.Data.SqlTypes;
-using System.IO.Ports;
 using System.Runtime.CompilerServices;
-using System.Timers;
 using System.Windows;
-using System.Windows.Controls;
 using System.Windows.Media;
-using static System.DateTime;
-
 
 
 namespace PriraVex

@@ -2,27 +2,7 @@
 
 using System;
 using System.ComponentModel;
-using System.Diagnostics;
 using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Interop;
-using System.Windows.Media.Effects;
-using log4net;
-using log4net.Appender;
-using log4net.Core;
-using log4net.Repository.Hierarchy;
-using Microsoft.Win32;
-using System.Windows.Threading;
-
-using CsvHelper;
-
-using PriraVex_Application.Properties;
-
-using FTD2XX_NET;
-using System.Windows.Controls.Primitives;
-using System.Net.Sockets;
-using System.Windows.Media.Animation;
-using System.Timers;
 #endregion
 
 namespace PriraVex

@@ -1,17 +1,4 @@
-using System;
 using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Threading;
-using PriraVex;
-using FTD2XX_NET;
-using System.IO.Ports;
-using RealTimeGraphX.DataPoints;
-using System.Windows.Media.Effects;
-using System.Runtime.CompilerServices;
-using System.Xml.Serialization;
-using System.Diagnostics;
-using System.Windows.Markup;
-using PriraVex_Application;
 
 
 namespace PriraVex

@@ -1,34 +1,6 @@
-using Microsoft.Win32;
-using RealTimeGraphX.DataPoints;
-using RealTimeGraphX.WPF;
 using System;
-using System.Diagnostics;
-using System.IO;
-using System.IO.Ports;
-using System.IO.Pipes;
 using System.ComponentModel;
 using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Media;
-using System.Windows.Media.Effects;
-using System.Windows.Interop;
-using System.Windows.Controls.Primitives;
-using FTD2XX_NET;
-using CsvHelper;
-using IOPath = System.IO.Path;
-using Path = System.Windows.Shapes.Path;
-using System.Security.Cryptography;
-using System.Runtime.CompilerServices;
-using static FTD2XX_NET.FTDI;
-using Brushes = System.Windows.Media.Brushes;
-using Brush = System.Windows.Media.Brush;
-using Point = System.Windows.Point;
-using Rectangle = System.Windows.Shapes.Rectangle;
-using Ellipse = System.Windows.Shapes.Ellipse;
-using static System.Net.WebRequestMethods;
-using System.Reflection.Emit;
-using static System.Net.Mime.MediaTypeNames;
-using System.Security.Policy;
 
 
 namespace PriraVex

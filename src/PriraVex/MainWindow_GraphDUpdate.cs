@@ -1,12 +1,7 @@
 using PriraVex_Application.Properties;
-using Microsoft.Win32;
 using System;
 using System.ComponentModel;
-using System.Diagnostics;
-using System.Runtime.CompilerServices;
 using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Threading;
 
 namespace PriraVex
 {

@@ -1,34 +1,14 @@
-using Microsoft.Win32;
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using System.Diagnostics;
-using System.IO.Ports;
 using System.Linq;
-using System.Linq.Expressions;
-using System.Security.Principal;
-using System.Timers;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media;
-using System.Windows.Media.Animation;
-using System.Windows.Media.Effects;
-using System.Xml.Schema;
-using Application = System.Windows.Application;
-using Brushes = System.Windows.Media.Brushes;
-using Button = System.Windows.Controls.Button;
 using ComboBox = System.Windows.Controls.ComboBox;
-using DataGrid = System.Windows.Controls.DataGrid;
-using log4net.Layout;
-using PriraVex_Application;
 using PriraVex_Application.Properties;
-using Microsoft.Win32.SafeHandles;
-using System.Data;
-using System.Windows.Interop;
 
 namespace PriraVex
 {

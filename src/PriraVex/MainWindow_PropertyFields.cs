@@ -1,19 +1,10 @@
 using System.Collections.Generic;
-using System.Linq;
 using System.Threading;
 
-using log4net;
 using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Documents;
 using System.Windows.Media;
-using System.Windows.Media.Animation;
-using System.Windows.Media.Effects;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using Microsoft.CSharp;
-using System.CodeDom.Compiler;
-using System.Reflection;
 using System.Windows.Markup;
 
 namespace PriraVex

@@ -1,14 +1,6 @@
-using Microsoft.Win32;
 using System.ComponentModel;
 using System.Windows;
-using System.Windows.Controls;
 using System.Windows.Media;
-using log4net;
-using System.Windows.Threading;
-using CsvHelper;
-using RealTimeGraphX.DataPoints;
-using FTD2XX_NET;
-using static FTD2XX_NET.FTDI;
 
 namespace PriraVex
 {

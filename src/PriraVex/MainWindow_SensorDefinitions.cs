@@ -6,28 +6,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Threading;
 using System.Windows;
-using System.Windows.Controls;
 using System.Windows.Data;
-using System.Windows.Documents;
-using System.Windows.Media;
-using System.Windows.Threading;
 
 // External Dependancies
 using log4net;
-using CsvHelper;
-using System.Windows.Media.Effects;
-using System.Windows.Controls.Primitives;
-using System.Windows.Media.Animation;
-using System.Windows.Interop;
-using FTD2XX_NET;
-using Helpers;
-using Button = System.Windows.Controls.Button;
-using TextBox = System.Windows.Controls.TextBox;
-using Color = System.Windows.Media.Color;
-using System.ComponentModel.Design;
-using ComboBox = System.Windows.Controls.ComboBox;
-using Microsoft.Win32;
-
 #endregion
 
 namespace PriraVex

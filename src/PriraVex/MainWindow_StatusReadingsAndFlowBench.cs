@@ -4,13 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
-using System.Windows.Controls;
 using PriraVex_Application.Models;
-using log4net;
-using System.Windows.Threading;
-using System.Timers;
-using Microsoft.Win32;
-using System.Runtime.CompilerServices;
 
 namespace PriraVex
 {

@@ -1,16 +1,7 @@
 using System;
 using System.Windows;
-using log4net;
-using RealTimeGraphX.DataPoints;
-using CsvHelper;
 using System.ComponentModel;
 using System.Windows.Media;
-using FTD2XX_NET;
-using PriraVex_Application;
-using RealTimeGraphX.DataPoints;
-using RealTimeGraphX.WPF;
-using System.Media;
-using System.Windows.Threading;
 
 namespace PriraVex
 {

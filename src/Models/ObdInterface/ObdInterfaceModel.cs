@@ -1,9 +1,7 @@
 using PriraVex_Application.Models;
 using Modules.FtdiInterface;
 using Modules.PacketFraming;
-using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Threading;
 using System.Windows.Threading;
 
