@@ -32,7 +32,7 @@ namespace PriraVex
                     UpdateMafAfmIatEmulatedVoltsQueue.Enqueue(value);
                     UpdateMafAfmIatEmulatedVoltsQueue.Dequeue();
                 }
-                numericValue = UpdateMafAfmIatEmulatedVoltsQueue.Sum() / (float)UpdateMafAfmIatEmulatedVoltsQueue.Count;
+                numericValue = UpdateMafAfmIatEmulatedVoltsQueue.Sum() / UpdateMafAfmIatEmulatedVoltsQueue.Count;
             }
             else
             {
@@ -77,7 +77,7 @@ namespace PriraVex
                     UpdateMafAfDensityAtAdcGsQueue.Enqueue(numericValue);
                     UpdateMafAfDensityAtAdcGsQueue.Dequeue();
                 }
-                numericValue = UpdateMafAfDensityAtAdcGsQueue.Sum() / (float)UpdateMafAfDensityAtAdcGsQueue.Count;
+                numericValue = UpdateMafAfDensityAtAdcGsQueue.Sum() / UpdateMafAfDensityAtAdcGsQueue.Count;
             }
             else
             {
@@ -115,7 +115,7 @@ namespace PriraVex
                     UpdateMafAfVoltsQueue.Enqueue(numericValue);
                     UpdateMafAfVoltsQueue.Dequeue();
                 }
-                numericValue = UpdateMafAfVoltsQueue.Sum() / (float)UpdateMafAfVoltsQueue.Count;
+                numericValue = UpdateMafAfVoltsQueue.Sum() / UpdateMafAfVoltsQueue.Count;
             }
             else
             {
@@ -153,7 +153,7 @@ namespace PriraVex
                     UpdateMafIatDegreesCQueue.Enqueue(numericValue);
                     UpdateMafIatDegreesCQueue.Dequeue();
                 }
-                numericValue = UpdateMafIatDegreesCQueue.Sum() / (float)UpdateMafIatDegreesCQueue.Count;
+                numericValue = UpdateMafIatDegreesCQueue.Sum() / UpdateMafIatDegreesCQueue.Count;
             }
             else
             {
@@ -190,7 +190,7 @@ namespace PriraVex
                     UpdateMafIatVoltsQueue.Enqueue(numericValue);
                     UpdateMafIatVoltsQueue.Dequeue();
                 }
-                numericValue = UpdateMafIatVoltsQueue.Sum() / (float)UpdateMafIatVoltsQueue.Count;
+                numericValue = UpdateMafIatVoltsQueue.Sum() / UpdateMafIatVoltsQueue.Count;
             }
             else
             {
@@ -227,7 +227,7 @@ namespace PriraVex
                     UpdateAfmAfEmulatedCfmQueue.Enqueue(numericValue);
                     UpdateAfmAfEmulatedCfmQueue.Dequeue();
                 }
-                numericValue = UpdateAfmAfEmulatedCfmQueue.Sum() / (float)UpdateAfmAfEmulatedCfmQueue.Count;
+                numericValue = UpdateAfmAfEmulatedCfmQueue.Sum() / UpdateAfmAfEmulatedCfmQueue.Count;
             }
             else
             {
@@ -264,7 +264,7 @@ namespace PriraVex
                     AfmIatEmulatedCelciusQueue.Enqueue(numericValue);
                     AfmIatEmulatedCelciusQueue.Dequeue();
                 }
-                numericValue = AfmIatEmulatedCelciusQueue.Sum() / (float)AfmIatEmulatedCelciusQueue.Count;
+                numericValue = AfmIatEmulatedCelciusQueue.Sum() / AfmIatEmulatedCelciusQueue.Count;
             }
             else
             {
@@ -305,7 +305,7 @@ namespace PriraVex
                     BapVoltsQueue.Enqueue(numericValue);
                     BapVoltsQueue.Dequeue();
                 }
-                numericValue = BapVoltsQueue.Sum() / (float)BapVoltsQueue.Count;
+                numericValue = BapVoltsQueue.Sum() / BapVoltsQueue.Count;
             }
             else
             {
@@ -512,7 +512,7 @@ namespace PriraVex
                     mafIatAuxVoltsAvrageQueue.Enqueue(value);
                     mafIatAuxVoltsAvrageQueue.Dequeue();
                 }
-                numericValue = mafIatAuxVoltsAvrageQueue.Sum() / (float)mafIatAuxVoltsAvrageQueue.Count;
+                numericValue = mafIatAuxVoltsAvrageQueue.Sum() / mafIatAuxVoltsAvrageQueue.Count;
             }
             else
             {
@@ -545,7 +545,7 @@ namespace PriraVex
                     afsAirflowAvrageQueue.Dequeue();
                 }
 
-                lastAfsAirflowVoltsDouble = afsAirflowAvrageQueue.Sum() / (float)afsAirflowAvrageQueue.Count;
+                lastAfsAirflowVoltsDouble = afsAirflowAvrageQueue.Sum() / afsAirflowAvrageQueue.Count;
             }
             else
             {
@@ -594,7 +594,7 @@ namespace PriraVex
                         UpdateAfsAirflowVolumeQueue.Enqueue(numericValue);
                         UpdateAfsAirflowVolumeQueue.Dequeue();
                     }
-                    numericValue = UpdateAfsAirflowVolumeQueue.Sum() / (float)UpdateAfsAirflowVolumeQueue.Count;
+                    numericValue = UpdateAfsAirflowVolumeQueue.Sum() / UpdateAfsAirflowVolumeQueue.Count;
 
                     // Cfm to Cmin multiplier 0.028316846
                     switch (airflowVolumeUnits)
@@ -687,7 +687,7 @@ namespace PriraVex
                         mafAirflowGsAvrageQueue.Enqueue(mgs);
                         mafAirflowGsAvrageQueue.Dequeue();
                     }
-                    numericValue = mafAirflowGsAvrageQueue.Sum() / (float)mafAirflowGsAvrageQueue.Count;
+                    numericValue = mafAirflowGsAvrageQueue.Sum() / mafAirflowGsAvrageQueue.Count;
 
                     switch (airflowDensityUnits)
                     {
@@ -764,7 +764,7 @@ namespace PriraVex
                 UpdateIatVoltsQueue.Dequeue();
             }
 
-            numericValue = UpdateIatVoltsQueue.Sum() / (float)UpdateIatVoltsQueue.Count;
+            numericValue = UpdateIatVoltsQueue.Sum() / UpdateIatVoltsQueue.Count;
 
             // lastAirTempVoltsDouble changes only when the three-decimal text changes.
             if (lastIatVoltsString == numericValue.ToString("0.000")) { return; }
@@ -801,7 +801,7 @@ namespace PriraVex
                 afsAirTempDegreesQueue.Enqueue(value);
                 afsAirTempDegreesQueue.Dequeue();
             }
-            numericValue = afsAirTempDegreesQueue.Sum() / (float)afsAirTempDegreesQueue.Count;
+            numericValue = afsAirTempDegreesQueue.Sum() / afsAirTempDegreesQueue.Count;
 
             // Both Celsius and Fahrenheit are stored every time, whichever unit is shown.
             lastIatDegreesCelsiusDouble = numericValue;
@@ -871,7 +871,7 @@ namespace PriraVex
                     afsAirflowSimulatedAvrageQueue.Enqueue(value);
                     afsAirflowSimulatedAvrageQueue.Dequeue();
                 }
-                numericValue = afsAirflowSimulatedAvrageQueue.Sum() / (float)afsAirflowSimulatedAvrageQueue.Count;
+                numericValue = afsAirflowSimulatedAvrageQueue.Sum() / afsAirflowSimulatedAvrageQueue.Count;
             }
             else
             {
@@ -909,7 +909,7 @@ namespace PriraVex
                 }
                 else
                 {
-                    averageValue = afmAirTempSimulatedVoltageAvrageList.Sum() / (float)afmAirTempSimulatedVoltageAvrageList.Count;
+                    averageValue = afmAirTempSimulatedVoltageAvrageList.Sum() / afmAirTempSimulatedVoltageAvrageList.Count;
                     afmAirTempSimulatedVoltageAvrageList.Clear();
                 }
             }
@@ -945,7 +945,7 @@ namespace PriraVex
                     nbo2AvrageQueue.Enqueue(value);
                     nbo2AvrageQueue.Dequeue();
                 }
-                numericValue = nbo2AvrageQueue.Sum() / (float)nbo2AvrageQueue.Count;
+                numericValue = nbo2AvrageQueue.Sum() / nbo2AvrageQueue.Count;
             }
             else
             {
@@ -1034,7 +1034,7 @@ namespace PriraVex
                         mpsAvrageQueue.Enqueue(newAbsolutePressure);
                         mpsAvrageQueue.Dequeue();
                     }
-                    kpa = mpsAvrageQueue.Sum() / (double)mpsAvrageQueue.Count;
+                    kpa = mpsAvrageQueue.Sum() / mpsAvrageQueue.Count;
 
                     // A fixed 500 Pa offset: 97200 becomes 96700.
                     kpa += -500;
